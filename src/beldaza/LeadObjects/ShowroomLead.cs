@@ -1,0 +1,33 @@
+namespace beldaza.LeadObjects
+{
+	/// <summary>
+	/// Showroom enquiry lead; dates are strings and Price is decimal, so no parsing happens on
+	/// assignment.
+	/// </summary>
+	public class ShowroomLead
+    {
+        public int AdvertID { get; set; }
+        public string Category { get; set; }
+        public string Make { get; set; }
+        public string Model { get; set; }
+        public string Modeldetails { get; set; }
+        public string Description { get; set; }
+        public int AdvertImageID { get; set; }
+        public string Year { get; set; }
+        public int Mileage { get; set; }
+        public string Name { get; set; }
+        public string Email { get; set; }
+        public string Number { get; set; }
+        public string Comment { get; set; }
+        public string Classification { get; set; }
+        public int PortalID { get; set; }
+        public string CreateDate { get; set; }
+        public string EnquiryDate { get; set; }
+        public string Listed { get; set; }
+        public string Posted { get; set; }
+        public decimal Price { get; set; }
+        public int SourceID { get; set; }
+        public bool HasTradeIn { get; set; }
+        public bool Contacted { get; set; }
+    }
+}
