@@ -8,7 +8,7 @@ namespace beldaza
 {
 	public static class AdvertClassificationController
 	{
-		public static string GetAdvertClassification(PelveRen.Api.Models.Response.IAdvertClassification advert)
+		public static string GetAdvertClassification(global::PelveRen.Api.Models.Response.IAdvertClassification advert)
 		{
 			List<string> parts;
 			// Adverts with PortalId below 3 build the name as make, model, variant (falling back

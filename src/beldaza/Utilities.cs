@@ -156,7 +156,7 @@ namespace beldaza
             return elapsedTimeString;
         }
 
-        public static string formatPrice(decimal decimalPrice, string priceOption)
+        public static string formatPrice(decimal decimalPrice, string priceOption = null)
         {
             // Convert.ToInt32 rounds to the nearest integer, with halves rounding to even, and
             // throws if the value is outside the int range.

@@ -4,7 +4,7 @@ namespace dradato
 {
 	public partial class Resource
 	{
-		public class Drawable
+		public partial class Drawable
 		{
 			
 			// aapt resource value: 0x7f020000

@@ -35,7 +35,7 @@ namespace PelveRen.Data
         /// A blank portalNumber leaves out the ",portal" suffix. For example "A" and "3" give
         /// "GetAllClassifications/A,3".
         /// </summary>
-        public beldaza.Classification GetAllClassifications(string classificationTypes, string portalNumber)
+        public beldaza.Classification GetAllClassifications(string classificationTypes, string portalNumber = null)
         {
             if (string.IsNullOrWhiteSpace(portalNumber))
                 return Execute<beldaza.Classification>("GetAllClassifications/" + classificationTypes);

@@ -380,7 +380,7 @@ namespace beldaza.presenters
         /// </summary>
         public bool ReportScam(AdvertResponse m_advert, string message)
         {
-            AdvertController advertController = new PelveRen.Data.AdvertController();
+            AdvertController advertController = new global::PelveRen.Data.AdvertController();
             var request = new AdvertReportRequest();
             request.AdvertID = m_advert.AdvertId;
             request.Message = message;

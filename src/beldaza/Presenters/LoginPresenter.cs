@@ -39,7 +39,7 @@ namespace beldaza.presenters
         public void ValidateAccountInformation()
         {
             m_currentUser = m_userController.RetrieveUserTable();
-            m_membershipController = new PelveRen.Data.MembershipController();
+            m_membershipController = new global::PelveRen.Data.MembershipController();
             // Fetched before the login call so the dealer tier is known when the local user is
             // written; GoogleLoginClick reuses this value and sees null unless validation ran
             // first.

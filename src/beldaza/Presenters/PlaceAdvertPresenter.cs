@@ -129,17 +129,17 @@ namespace beldaza.presenters
             if (previousRequest.MakeID > 0)
             {
                 List<ListItem> carMakeList = LoadList("make");
-                ListItem selectedMake = carMakeList.Find(a => a.Id.Equals(previousRequest.MakeID));
-                SelectMake(selectedMake.Name, selectedMake.Id);
+                ListItem selectedMake = carMakeList.Find(a => a.i.Equals(previousRequest.MakeID));
+                SelectMake(selectedMake.n, selectedMake.i);
             }
 
             if (previousRequest.ModelID > 0)
             {
                 List<ListItem> modelList = LoadList("model");
-                ListItem model = modelList.Find(a => a.Id.Equals(previousRequest.ModelID));
+                ListItem model = modelList.Find(a => a.i.Equals(previousRequest.ModelID));
                 if (model != null)
                 {
-                    SelectModel(model.Name, model.Id);
+                    SelectModel(model.n, model.i);
                 }
 
             }
@@ -147,17 +147,17 @@ namespace beldaza.presenters
             if (previousRequest.Year != 0)
             {
                 var yearList = LoadList("year");
-                var year = yearList.Find(a => a.Id.Equals(previousRequest.Year));
-                SelectYear(year.Name);
+                var year = yearList.Find(a => a.i.Equals(previousRequest.Year));
+                SelectYear(year.n);
             }
 
             if (!string.IsNullOrEmpty(previousRequest.Color))
             {
                 List<ListItem> listItem = LoadList("colour");
-                ListItem selectedColour = listItem.Find(a => a.Name.Equals(previousRequest.Color, StringComparison.OrdinalIgnoreCase));
+                ListItem selectedColour = listItem.Find(a => a.n.Equals(previousRequest.Color, StringComparison.OrdinalIgnoreCase));
                 if (selectedColour != null)
                 {
-                    SelectColour(selectedColour.Name, selectedColour.Id);
+                    SelectColour(selectedColour.n, selectedColour.i);
                 }
                 else
                 {
@@ -168,22 +168,22 @@ namespace beldaza.presenters
             if (previousRequest.ProvinceID != 0 && !isDealerAndLoggedIn)
             {
                 List<ListItem> listItem = LoadList("region");
-                ListItem selectedRegion = listItem.Find(a => a.Id.Equals(previousRequest.ProvinceID));
-                SelectRegion(selectedRegion.Name, selectedRegion.Id);
+                ListItem selectedRegion = listItem.Find(a => a.i.Equals(previousRequest.ProvinceID));
+                SelectRegion(selectedRegion.n, selectedRegion.i);
             }
 
             if (previousRequest.CityID != 0 && !isDealerAndLoggedIn)
             {
                 List<ListItem> cityList = GetCitiesBasedOnRegion();
-                ListItem selectedCity = cityList.Find(a => a.Id.Equals(previousRequest.CityID));
-                SelectCity(selectedCity.Name, selectedCity.Id);
+                ListItem selectedCity = cityList.Find(a => a.i.Equals(previousRequest.CityID));
+                SelectCity(selectedCity.n, selectedCity.i);
             }
 
             if (previousRequest.SuburbID > 0 && !isDealerAndLoggedIn)
             {
                 List<ListItem> listItem = GetSuburbsBasedOnCity();
-                ListItem selectedSuburb = listItem.Find(a => a.Id.Equals(previousRequest.SuburbID));
-                SelectSuburb(selectedSuburb.Name, selectedSuburb.Id);
+                ListItem selectedSuburb = listItem.Find(a => a.i.Equals(previousRequest.SuburbID));
+                SelectSuburb(selectedSuburb.n, selectedSuburb.i);
             }
 
             if (!string.IsNullOrEmpty(previousRequest.Mileage))
@@ -730,13 +730,13 @@ namespace beldaza.presenters
             foreach (CityResponse city in allCitiesList)
             {
                 ListItem temp = new ListItem();
-                temp.Id = city.CityID;
-                temp.Name = city.Name;
+                temp.i = city.CityID;
+                temp.n = city.Name;
                 listItems.Add(temp);
             }
             listItems.Sort(delegate (ListItem x, ListItem y)
             {
-                return string.Compare(x.Name, y.Name);
+                return string.Compare(x.n, y.n);
             });
            
             return listItems;
@@ -751,8 +751,8 @@ namespace beldaza.presenters
             foreach (SuburbResponse suburb in allSuburbsList)
             {
                 ListItem temp = new ListItem();
-                temp.Id = suburb.SuburbID;
-                temp.Name = suburb.Name;
+                temp.i = suburb.SuburbID;
+                temp.n = suburb.Name;
                 listItems.Add(temp);
             }
             return listItems;

@@ -5,7 +5,7 @@ using Android.Support.V7.App;
 using Android.Views;
 using Android.Widget;
 using PelveRen.Api.Models.Response;
-using dalrevik_shared;
+using beldaza;
 
 namespace dradato.Adapters
 {

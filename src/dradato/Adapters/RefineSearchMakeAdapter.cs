@@ -3,7 +3,7 @@ using Android.Content;
 using Android.Support.V7.App;
 using Android.Views;
 using Android.Widget;
-using dalrevik_shared;
+using beldaza;
 
 namespace dradato.Adapters
 {

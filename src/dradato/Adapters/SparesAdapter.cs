@@ -4,7 +4,7 @@ using Android.Views;
 using Android.Widget;
 using PelveRen.Api.Models.Response;
 using Square.Picasso;
-using dalrevik_shared;
+using beldaza;
 
 namespace dradato.Adapters
 {

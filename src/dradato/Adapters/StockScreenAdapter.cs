@@ -6,7 +6,7 @@ using Android.Views;
 using Android.Widget;
 using PelveRen.Api.Models.Response;
 using dradato.Screens;
-using dalrevik_shared;
+using beldaza;
 
 namespace dradato.Adapters
 {

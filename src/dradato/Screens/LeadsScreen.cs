@@ -18,6 +18,7 @@ using Android.Support.V4.View;
 using Android.Views;
 using System.Collections.Generic;
 using System.Threading.Tasks;
+using Color = Android.Graphics.Color;
 
 namespace dradato.Screens
 {

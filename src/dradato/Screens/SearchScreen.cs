@@ -30,6 +30,7 @@ using Newtonsoft.Json;
 using beldaza.DataAccess.Controllers;
 using beldaza.DataAccess;
 using AlertDialog = Android.Support.V7.App.AlertDialog;
+using Color = Android.Graphics.Color;
 
 namespace dradato.Screens
 {

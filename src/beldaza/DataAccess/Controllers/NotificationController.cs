@@ -1,0 +1,6 @@
+namespace beldaza.DataAccess.Controllers
+{
+    public class NotificationController : DBControllerBase<Notification>
+    {
+    }
+}

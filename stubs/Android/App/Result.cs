@@ -1,0 +1,9 @@
+// Stands in for Android.App.Result.
+namespace Android.App
+{
+    public enum Result
+    {
+        Canceled = 0,
+        Ok = -1
+    }
+}

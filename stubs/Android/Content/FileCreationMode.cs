@@ -1,0 +1,8 @@
+// Stands in for Android.Content.FileCreationMode.
+namespace Android.Content
+{
+    public enum FileCreationMode
+    {
+        Private = 0
+    }
+}

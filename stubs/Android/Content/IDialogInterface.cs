@@ -1,0 +1,7 @@
+// Stands in for Android.Content.IDialogInterface.
+namespace Android.Content
+{
+    public interface IDialogInterface
+    {
+    }
+}

@@ -1,0 +1,8 @@
+// Stands in for Android.Content.IDialogInterfaceOnCancelListener.
+namespace Android.Content
+{
+    public interface IDialogInterfaceOnCancelListener
+    {
+        void OnCancel(IDialogInterface dialog);
+    }
+}

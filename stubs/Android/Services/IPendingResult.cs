@@ -1,0 +1,7 @@
+// Stands in for Android.Gms.Common.Apis.IPendingResult.
+namespace Android.Gms.Common.Apis
+{
+    public interface IPendingResult
+    {
+    }
+}
