@@ -1,14 +1,16 @@
-using System.Collections.Generic;
 using Android.Content;
+using Android.Gms.Analytics;
 
 namespace dradato
 {
     /// <summary>
-    /// App usage events. No analytics service is reachable here, so the events are kept in Events
-    /// in the order they were tracked.
+    /// App usage events, sent to Google Analytics through one tracker.
     /// </summary>
     public static class GoogleAnalyticsService
     {
+        private const string TrackingId = "UA-DRADATO-1";
+        private static Tracker m_tracker;
+
         public enum GoogleAnalyticsEventCategory
         {
             Search,
@@ -18,18 +20,17 @@ namespace dradato
             EditAd
         }
 
-        public static readonly List<string> Events = new List<string>();
-
         public static void Initialize(Context context)
         {
+            if (m_tracker == null)
+            {
+                m_tracker = GoogleAnalytics.GetInstance(context).NewTracker(TrackingId);
+            }
         }
 
         public static void TrackAppEvent(GoogleAnalyticsEventCategory category, string action, string label)
         {
-            lock (Events)
-            {
-                Events.Add(category + "/" + action + "/" + label);
-            }
+            m_tracker.Send(new HitBuilders.EventBuilder().SetCategory(category.ToString()).SetAction(action).SetLabel(label).Build());
         }
     }
 }
