@@ -100,6 +100,7 @@ namespace StandIn
             var types = app.GetTypes();
             var launcher = types.First(t => t.GetCustomAttribute<ActivityAttribute>(false)?.MainLauncher == true);
             var appType = types.FirstOrDefault(t => typeof(Application).IsAssignableFrom(t) && t.GetCustomAttribute<ApplicationAttribute>(false) != null);
+            s_otherBusyWorkers = BusyWorkers();
             Loop = new UiLoop();
             Post(() =>
             {
@@ -399,12 +400,19 @@ namespace StandIn
             }
         }
 
-        private static bool PoolIdle()
+        /// <summary>Pool threads busy with other work than the app's (the caller's, a test runner's) when the app started.</summary>
+        private static int s_otherBusyWorkers;
+
+        private static int BusyWorkers()
         {
             ThreadPool.GetMaxThreads(out int maxWorkers, out _);
             ThreadPool.GetAvailableThreads(out int freeWorkers, out _);
-            int mine = Thread.CurrentThread.IsThreadPoolThread ? 1 : 0;
-            return ThreadPool.PendingWorkItemCount == 0 && maxWorkers - freeWorkers <= mine;
+            return maxWorkers - freeWorkers;
+        }
+
+        private static bool PoolIdle()
+        {
+            return ThreadPool.PendingWorkItemCount == 0 && BusyWorkers() <= s_otherBusyWorkers;
         }
     }
 }
