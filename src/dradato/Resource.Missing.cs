@@ -60,6 +60,7 @@ namespace dradato
 			public const int AlertListView = 2131493614;
 			public const int EmptyLayout = 2131493615;
 			public const int PopulatedLayout = 2131493616;
+			public const int action_edit = 2131495552;
 			public const int advertDetail_description = 2131493617;
 			public const int advertDetail_make = 2131493618;
 			public const int advertDetail_mileage = 2131493619;

@@ -1,9 +1,13 @@
+using System.Collections.Generic;
+using PelveRen.Api.Models.Response;
+
 namespace beldaza.Interfaces
 {
     /// <summary>
-    /// The stock screen as StockPresenter sees it; the presenter reads and sets nothing on it yet.
+    /// The stock screen: the adverts the user has selected for StockPresenter's actions.
     /// </summary>
     public interface IStock
     {
+        List<DealerAdvert> SelectedAdverts { get; }
     }
 }

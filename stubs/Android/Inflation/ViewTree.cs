@@ -238,6 +238,10 @@ namespace StandIn
             {
                 text = "error " + Quote(input.Error);
             }
+            if (view is ImageView image && image.ImageResource != 0)
+            {
+                text = "@drawable/" + ResourceNames.Name("Drawable", image.ImageResource);
+            }
             if (view is AbsSpinner spinner && spinner.SelectedItem != null)
             {
                 text = Quote(spinner.SelectedItem.ToString());
