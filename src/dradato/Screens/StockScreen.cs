@@ -63,7 +63,12 @@ namespace dradato.Screens
             m_selectionText = FindViewById<TextView>(Resource.Id.stockMultiSelectTip);
 
             m_currentUser = new DBUserController().RetrieveUserTable();
-            string title = m_currentUser.IsDealer ? "Stock" : "My Ads";
+            string title = "Stock";
+            if (!m_currentUser.IsDealer)
+            {
+                title = "My Ads";
+                m_adSpaceText.Visibility = ViewStates.Gone;
+            }
             SupportActionBar.Title = title;
             NavigationView navigationView = FindViewById<NavigationView>(Resource.Id.sidebar);
             navigationView.Menu.GetItem(FindHiglightedMenuItem(title)).SetChecked(true);
