@@ -101,6 +101,10 @@ namespace StandIn
             var launcher = types.First(t => t.GetCustomAttribute<ActivityAttribute>(false)?.MainLauncher == true);
             var appType = types.FirstOrDefault(t => typeof(Application).IsAssignableFrom(t) && t.GetCustomAttribute<ApplicationAttribute>(false) != null);
             s_otherBusyWorkers = BusyWorkers();
+            for (int i = 0; i < 20; i++, Thread.Sleep(10))
+            {
+                s_otherBusyWorkers = Math.Min(s_otherBusyWorkers, BusyWorkers());
+            }
             Loop = new UiLoop();
             Post(() =>
             {
@@ -400,7 +404,7 @@ namespace StandIn
             }
         }
 
-        /// <summary>Pool threads busy with other work than the app's (the caller's, a test runner's) when the app started.</summary>
+        /// <summary>Pool threads that stayed busy with other work than the app's (the caller's, a test runner's) while the app started.</summary>
         private static int s_otherBusyWorkers;
 
         private static int BusyWorkers()
