@@ -1,4 +1,7 @@
 using Android.App;
+using Android.Content;
+using Android.OS;
+using Android.Widget;
 
 namespace dradato.Screens
 {
@@ -8,5 +11,24 @@ namespace dradato.Screens
     [Activity(Label = "NoInternetScreen", Theme = "@style/AppTheme.NoActionBar", ScreenOrientation = Android.Content.PM.ScreenOrientation.Portrait)]
     public class NoInternetScreen : BaseActivity
     {
+        protected override void OnCreate(Bundle savedInstanceState)
+        {
+            base.OnCreate(savedInstanceState);
+            SetContentView(Resource.Layout.alertscreen_no_internet);
+
+            // The failing screen closed itself, so "try again" reopens Search or shows the screen before.
+            FindViewById<Button>(Resource.Id.noInternetTryAgainButton).Click += (sender, e) =>
+            {
+                if (Intent.GetBooleanExtra("goBackToSearchScreen", false))
+                {
+                    StartActivity(typeof(SearchScreen));
+                }
+                Finish();
+            };
+            FindViewById<Button>(Resource.Id.noInternetSettingsButton).Click += (sender, e) =>
+            {
+                StartActivity(new Intent(Android.Provider.Settings.ActionSettings));
+            };
+        }
     }
 }
