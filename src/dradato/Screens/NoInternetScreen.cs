@@ -17,11 +17,12 @@ namespace dradato.Screens
             SetContentView(Resource.Layout.alertscreen_no_internet);
 
             // The failing screen closed itself, so "try again" reopens Search or shows the screen before.
+            // Search starts a fresh task: two loads failing at once leave two of these screens.
             FindViewById<Button>(Resource.Id.noInternetTryAgainButton).Click += (sender, e) =>
             {
                 if (Intent.GetBooleanExtra("goBackToSearchScreen", false))
                 {
-                    StartActivity(typeof(SearchScreen));
+                    StartActivity(new Intent(this, typeof(SearchScreen)).AddFlags(ActivityFlags.NewTask | ActivityFlags.ClearTask));
                 }
                 Finish();
             };
