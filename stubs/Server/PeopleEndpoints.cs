@@ -5,7 +5,7 @@ namespace Server
 {
     public partial class ApiServer
     {
-        static readonly string[] m_leadTypeNames = { "", "Showroom Email", "Wildcard Email", "Trade - In Email", "Matched Email", "Showroom Call" };
+        static readonly string[] m_leadTypeNames = { "", "Showroom Email", "SMS", "WhatsApp", "Call", "Showroom Call", "Wildcard Email", "Matched Email", "Trade - In Email" };
 
         void MapPeople()
         {
@@ -47,8 +47,7 @@ namespace Server
                 var a = Data.Adverts.FirstOrDefault(x => x.AdvertId == c.Arg(0) && Matches(x, null));
                 if (a == null)
                     return new { Success = false, Message = "Unknown advert", AmountSubmitted = 0 };
-                var now = DateTime.Now.ToString("s");
-                AddLead(a, 5, "Answered", new JObject { ["CallStartDate"] = now, ["CallEndDate"] = now, ["Status"] = "Answered", ["CallDuration"] = 0, ["TargetNumber"] = a.Tel });
+                AddLead(a, 4, null, null);
                 a.Answered++;
                 a.Hits++;
                 return new { Success = true, Message = (string)null, AmountSubmitted = 1 };

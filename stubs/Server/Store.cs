@@ -144,7 +144,7 @@ namespace Server
         public int ImageCount => ImageIds.Count;
     }
 
-    /// <summary>A lead; LeadType 1 showroom e-mail, 2 wildcard, 3 trade-in, 4 matched, 5 showroom call. Detail holds the type's extra JSON.</summary>
+    /// <summary>A lead; LeadType 1 showroom e-mail, 2 SMS, 3 WhatsApp, 4 call, 5 showroom call, 6 wildcard, 7 matched, 8 trade-in. Detail holds the type's extra JSON.</summary>
     public class Lead
     {
         public int LeadID { get; set; }
@@ -159,7 +159,7 @@ namespace Server
         public double Age { get; set; }
         public DateTime CreateDate { get; set; }
         public JObject Detail { get; set; }
-        public int LeadGroup => LeadType == 4 ? 4 : LeadType == 2 || LeadType == 3 ? 2 : 1;
+        public int LeadGroup => LeadType == 7 ? 4 : LeadType == 6 || LeadType == 8 ? 2 : 1;
     }
 
     /// <summary>An alert subscription: the SubscriptionResponse fields plus the stored search request.</summary>

@@ -1,14 +1,15 @@
 namespace PelveRen.Api.Models.Response
 {
     /// <summary>
-    /// Values of UserLead.LeadType and UserLeadDetail.LeadTypeID.
+    /// Values of UserLead.LeadType and UserLeadDetail.LeadTypeID. LeadAdapter takes 2 to 4 as SMS, WhatsApp and
+    /// call leads (no detail card), so the request-based leads lie above 5.
     /// </summary>
     public enum LeadType
     {
         SHOWROOMLEAD = 1,
-        WILDCARDLEAD = 2,
-        TRADEINLEAD = 3,
-        MATCHEDLEAD = 4,
         SHOWROOMCALLANSWERED = 5,
+        WILDCARDLEAD = 6,
+        MATCHEDLEAD = 7,
+        TRADEINLEAD = 8,
     }
 }
