@@ -37,10 +37,9 @@ namespace beldaza.presenters
             {
                 m_alert.LoginVisible = true;
             }
-            // The populated layout is never hidden here, so after an earlier populated state the
-            // view must hide it itself.
             if (m_listItems.Count == 0)
             {
+                m_alert.PopulatedLayoutVisible = false;
                 m_alert.EmptyLayoutVisible = true;
                 m_alertsSynched = false;
                 return null;

@@ -45,4 +45,11 @@ namespace Android.Widget
         {
         }
     }
+
+    public class RadioGroup : LinearLayout
+    {
+        public RadioGroup(Context context) : base(context)
+        {
+        }
+    }
 }

@@ -90,8 +90,13 @@ namespace Android.Widget
 
         public override bool PerformClick()
         {
-            Checked = !Checked;
+            Toggle();
             return base.PerformClick();
+        }
+
+        public virtual void Toggle()
+        {
+            Checked = !Checked;
         }
     }
 
@@ -106,6 +111,40 @@ namespace Android.Widget
     {
         public Switch(Context context) : base(context)
         {
+        }
+    }
+
+    /// <summary>
+    /// A tap only checks it; checking it unchecks the other radio buttons of its RadioGroup.
+    /// </summary>
+    public class RadioButton : CompoundButton
+    {
+        public RadioButton(Context context) : base(context)
+        {
+        }
+
+        public override bool Checked
+        {
+            get { return base.Checked; }
+            set
+            {
+                base.Checked = value;
+                if (value && Parent is RadioGroup group)
+                {
+                    for (int i = 0; i < group.ChildCount; i++)
+                    {
+                        if (group.GetChildAt(i) is RadioButton other && other != this)
+                        {
+                            other.Checked = false;
+                        }
+                    }
+                }
+            }
+        }
+
+        public override void Toggle()
+        {
+            Checked = true;
         }
     }
 }
