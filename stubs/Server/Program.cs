@@ -16,7 +16,7 @@ namespace Server
         {
             var server = ApiServer.Start(-1);
             Console.WriteLine("API server on http://127.0.0.1:" + server.Port);
-            Thread.Sleep(Timeout.Infinite);
+            server.m_app.WaitForShutdown();
         }
     }
 
@@ -33,7 +33,7 @@ namespace Server
         static readonly object NotFound = new object();
         static readonly string[] m_adminControllers = { "Classification", "Stock", "User" };
         readonly Dictionary<string, Func<Call, object>> m_routes = new Dictionary<string, Func<Call, object>>(StringComparer.OrdinalIgnoreCase);
-        WebApplication m_app;
+        internal WebApplication m_app;
         string m_apiKey, m_adminKey, m_cdn;
         public int Port;
         public Store Data;

@@ -68,14 +68,15 @@ namespace StandIn
             }
         }
 
-        /// <summary>The top dialog that is showing and not hidden, or null.</summary>
+        /// <summary>The top dialog of the current activity that is showing and not hidden, or null.</summary>
         public static Dialog OpenDialog
         {
             get
             {
+                Activity current = Current;
                 lock (s_dialogs)
                 {
-                    return s_dialogs.LastOrDefault(d => !d.m_hidden);
+                    return s_dialogs.LastOrDefault(d => !d.m_hidden && (d.m_context == current || !(d.m_context is Activity)));
                 }
             }
         }
