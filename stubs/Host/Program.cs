@@ -9,6 +9,7 @@ foreach (string key in new[] { "APIServer", "AMCDN", "Azure", "APIKey", "AdminAP
 }
 string data = args.Length > 0 ? args[0] : Environment.GetEnvironmentVariable("DRADATO_DATA") ?? "appdata";
 Device.Start(typeof(dradato.Resource).Assembly, Path.Combine(AppContext.BaseDirectory, "Resources"), data);
+Device.PushPlayerId = "host-player";
 int toastsSeen = 0, snackbarsSeen = 0, intentsSeen = 0;
 Show();
 

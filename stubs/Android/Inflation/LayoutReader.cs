@@ -131,6 +131,12 @@ namespace StandIn
                             button.Checked = value == "true";
                         }
                         break;
+                    case "inputType":
+                        if (view is EditText edit && value == "textPassword")
+                        {
+                            edit.InputType = Android.Text.InputTypes.ClassText | Android.Text.InputTypes.TextVariationPassword;
+                        }
+                        break;
                     case "enabled":
                         view.Enabled = value != "false";
                         break;

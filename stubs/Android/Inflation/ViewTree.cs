@@ -229,6 +229,10 @@ namespace StandIn
             if (view is TextView textView)
             {
                 text = textView.Text.Length > 0 ? Quote(textView.Text) : !string.IsNullOrEmpty(textView.Hint) ? "hint " + Quote(textView.Hint) : null;
+                if (textView is EditText edit && (edit.InputType & Android.Text.InputTypes.TextVariationVisiblePassword) == Android.Text.InputTypes.TextVariationPassword && textView.Text.Length > 0)
+                {
+                    text = Quote(new string('*', textView.Text.Length));
+                }
             }
             if (view is CompoundButton button)
             {
