@@ -149,12 +149,12 @@ namespace StandIn
         {
             int id = ResourceNames.Value("Id", itemIdName);
             NavigationView navigation = Walk(root).OfType<NavigationView>()
-                .Where(n => n.Menu.FindItem(id) != null)
+                .Where(n => (n.Menu.FindItem(id) as MenuItemImpl)?.Visible == true)
                 .OrderBy(n => n.HasListener ? 0 : 1)
                 .FirstOrDefault();
             if (navigation == null)
             {
-                throw new InvalidOperationException("No navigation menu item '" + itemIdName + "'");
+                throw new InvalidOperationException("No visible navigation menu item '" + itemIdName + "'");
             }
             navigation.Select(navigation.Menu.FindItem(id));
         }
