@@ -39,9 +39,10 @@ while ((line = Console.ReadLine()) != null)
                 break;
             case "push": Device.DeliverPush(line.Trim().Substring(4)); break;
             case "google": Device.GoogleAccount = words.Length > 1 ? words[1] : null; break;
+            case "pick": Device.PickedImagePath = words.Length > 1 ? line.Trim().Substring(5) : null; break;
             case "quit": Device.Stop(); return;
             default:
-                Console.WriteLine("commands: tap ID | type ID TEXT | check ID | item ID N | menu ITEM-ID | tab N | button positive|negative|snackbar | back | show | net off|on | push JSON | google [EMAIL] | quit");
+                Console.WriteLine("commands: tap ID | type ID TEXT | check ID | item ID N | menu ITEM-ID | tab N | button positive|negative|snackbar | back | show | net off|on | push JSON | google [EMAIL] | pick [IMAGE-PATH] | quit");
                 continue;
         }
     }

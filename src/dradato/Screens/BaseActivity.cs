@@ -942,7 +942,7 @@ namespace dradato.Screens
             return userId;
         }
 
-        private List<int> CreateTempImagesForAdvert(string[] imagePaths)
+        protected List<int> CreateTempImagesForAdvert(string[] imagePaths)
         {
             List<int> tempImagesIds = new List<int>();
             TempImageController tic = new TempImageController();

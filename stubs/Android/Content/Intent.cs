@@ -10,6 +10,7 @@ namespace Android.Content
         public const string ActionMain = "android.intent.action.MAIN";
         public const string ActionView = "android.intent.action.VIEW";
         public const string ActionDial = "android.intent.action.DIAL";
+        public const string ActionPick = "android.intent.action.PICK";
         public const string ActionSend = "android.intent.action.SEND";
         public const string CategoryHome = "android.intent.category.HOME";
         public const string ExtraEmail = "android.intent.extra.EMAIL";

@@ -15,6 +15,11 @@ namespace Android.Net
             return new Uri(uriString);
         }
 
+        public string Path
+        {
+            get { return new System.Uri(m_text).LocalPath; }
+        }
+
         public override string ToString()
         {
             return m_text;

@@ -40,13 +40,18 @@ namespace StandIn
             Device.Post(() => Launch(intent, caller, requestCode));
         }
 
-        /// <summary>The outside app covers the caller and comes straight back: Canceled, except a sign-in with Device.GoogleAccount set.</summary>
+        /// <summary>The outside app covers the caller and comes straight back: Canceled, except a sign-in with Device.GoogleAccount set
+        /// or an image pick with Device.PickedImagePath set.</summary>
         private static void ReturnFromOutside(Activity caller, Intent intent, int requestCode)
         {
             Intent data = null;
             if (intent.Action == GoogleSignInApi.SignInAction && Device.GoogleAccount != null)
             {
                 data = new Intent(GoogleSignInApi.SignInAction).PutExtra(GoogleSignInApi.AccountExtra, Device.GoogleAccount);
+            }
+            else if (intent.Action == Intent.ActionPick && Device.PickedImagePath != null)
+            {
+                data = new Intent(Intent.ActionPick, Android.Net.Uri.Parse(new System.Uri(System.IO.Path.GetFullPath(Device.PickedImagePath)).AbsoluteUri));
             }
             if (caller.m_resumed)
             {

@@ -49,6 +49,9 @@ namespace StandIn
         /// <summary>The account Google sign-in returns; null means the user cancels it.</summary>
         public static string GoogleAccount { get; set; }
 
+        /// <summary>The file the gallery returns when the app asks to pick an image; null means the user cancels.</summary>
+        public static string PickedImagePath { get; set; }
+
         /// <summary>The OneSignal player id of this device; null means not registered yet.</summary>
         public static string PushPlayerId { get; set; }
 
@@ -125,6 +128,7 @@ namespace StandIn
             s_lastSnackbar = null;
             NetworkAvailable = true;
             GoogleAccount = null;
+            PickedImagePath = null;
             PushPlayerId = null;
         }
 
