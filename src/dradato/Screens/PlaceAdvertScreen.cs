@@ -162,11 +162,12 @@ namespace dradato.Screens
         }
 
         /// <summary>
-        /// A new advert left unposted with something filled in is kept as a draft, replacing the one it was opened from.
+        /// A new advert left unposted is kept as a draft, replacing the one it was opened from, once it has
+        /// a mileage: the stock list reads a draft's mileage as a number.
         /// </summary>
         protected override void OnDestroy()
         {
-            if (!m_posted && m_selectedAdvert == null && (m_presenter.m_placeAdvertRequest.MakeID > 0 || Mileage != "" || Description != ""))
+            if (!m_posted && m_selectedAdvert == null && Mileage != "")
             {
                 SavedAdvertController drafts = new SavedAdvertController();
                 string draft = m_presenter.CollectInformationToSaveAdvert();
