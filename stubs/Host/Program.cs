@@ -28,6 +28,7 @@ while ((line = Console.ReadLine()) != null)
             case "type": Device.Type(words[1], words.Length > 2 ? words[2] : ""); break;
             case "check": Device.Check(words[1]); break;
             case "item": Device.Item(words[1], int.Parse(words[2])); break;
+            case "scroll": Device.Scroll(words[1], int.Parse(words[2])); break;
             case "menu": Device.Menu(words[1]); break;
             case "tab": Device.Tab(int.Parse(words[1])); break;
             case "button": Device.Button(words[1]); break;
@@ -41,7 +42,7 @@ while ((line = Console.ReadLine()) != null)
             case "google": Device.GoogleAccount = words.Length > 1 ? words[1] : null; break;
             case "quit": Device.Stop(); return;
             default:
-                Console.WriteLine("commands: tap ID | type ID TEXT | check ID | item ID N | menu ITEM-ID | tab N | button positive|negative|snackbar | back | show | net off|on | push JSON | google [EMAIL] | quit");
+                Console.WriteLine("commands: tap ID | type ID TEXT | check ID | item ID N | scroll ID N | menu ITEM-ID | tab N | button positive|negative|snackbar | back | show | net off|on | push JSON | google [EMAIL] | quit");
                 continue;
         }
     }

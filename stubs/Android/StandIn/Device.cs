@@ -208,6 +208,12 @@ namespace StandIn
             Act(() => ViewTree.Item(Require(idName), position));
         }
 
+        /// <summary>Scrolls the list so row position is at the top and the rest of the list is in view.</summary>
+        public static void Scroll(string idName, int position)
+        {
+            Act(() => ViewTree.Scroll(Require(idName), position));
+        }
+
         /// <summary>Selects the drawer (NavigationView) item with that id name.</summary>
         public static void Menu(string itemIdName)
         {
