@@ -63,7 +63,7 @@ namespace dradato.Tests
                 Device.Item("refineSearchPriceListView", 2);
                 Assert.Equal("1 Vehicle Found", Title);
                 Assert.Equal("Corolla 1.8 Prestige", Column("searchScreenListView", "modelTextView").Single());
-                Assert.NotNull(Device.RunOnUi(() => ((ImageView)Device.Find("imageView")).ImageBytes));
+                Assert.True(Device.WaitFor(() => ((ImageView)Device.Find("imageView")).ImageBytes != null));
 
                 Device.Item("searchScreenListView", 1);
                 Assert.IsType<AdvertScreen>(Device.Current);
