@@ -104,11 +104,6 @@ namespace StandIn
             var types = app.GetTypes();
             var launcher = types.First(t => t.GetCustomAttribute<ActivityAttribute>(false)?.MainLauncher == true);
             var appType = types.FirstOrDefault(t => typeof(Application).IsAssignableFrom(t) && t.GetCustomAttribute<ApplicationAttribute>(false) != null);
-            s_otherBusyWorkers = BusyWorkers();
-            for (int i = 0; i < 20; i++, Thread.Sleep(10))
-            {
-                s_otherBusyWorkers = Math.Min(s_otherBusyWorkers, BusyWorkers());
-            }
             Loop = new UiLoop();
             Post(() =>
             {
@@ -156,14 +151,14 @@ namespace StandIn
             return result;
         }
 
-        /// <summary>Waits until the UI queue is empty and has been quiet for 300 ms with no thread-pool work
-        /// running (the app's background tasks), or quiet for 3 s whatever the pool does.</summary>
-        public static bool WaitIdle(int timeoutMs = 15000)
+        /// <summary>Waits until the UI queue is empty and has been quiet for 300 ms with none of the app's
+        /// background tasks running.</summary>
+        public static bool WaitIdle(int timeoutMs = 30000)
         {
             var clock = System.Diagnostics.Stopwatch.StartNew();
             while (clock.ElapsedMilliseconds < timeoutMs)
             {
-                if ((Loop.IsQuiet(300) && PoolIdle()) || Loop.IsQuiet(3000))
+                if (Loop.IsQuiet(300))
                 {
                     return true;
                 }
@@ -413,21 +408,6 @@ namespace StandIn
                 case JsonValueKind.Null: return null;
                 default: return value.GetRawText();
             }
-        }
-
-        /// <summary>Pool threads that stayed busy with other work than the app's (the caller's, a test runner's) while the app started.</summary>
-        private static int s_otherBusyWorkers;
-
-        private static int BusyWorkers()
-        {
-            ThreadPool.GetMaxThreads(out int maxWorkers, out _);
-            ThreadPool.GetAvailableThreads(out int freeWorkers, out _);
-            return maxWorkers - freeWorkers;
-        }
-
-        private static bool PoolIdle()
-        {
-            return ThreadPool.PendingWorkItemCount == 0 && BusyWorkers() <= s_otherBusyWorkers;
         }
     }
 }

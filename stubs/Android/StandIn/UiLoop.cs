@@ -14,6 +14,7 @@ namespace StandIn
         private bool m_stopping;
         private bool m_busy;
         private long m_lastRun = Environment.TickCount64;
+        private readonly AppWorkScheduler m_appWork = new AppWorkScheduler();
 
         public UiLoop()
         {
@@ -71,12 +72,13 @@ namespace StandIn
             error?.Throw();
         }
 
-        /// <summary>True when nothing is queued or running and nothing has run for quietMillis.</summary>
+        /// <summary>True when nothing is queued or running, no background task the app started is running,
+        /// and nothing has run for quietMillis.</summary>
         public bool IsQuiet(int quietMillis)
         {
             lock (m_queue)
             {
-                return m_queue.Count == 0 && !m_busy && Environment.TickCount64 - m_lastRun >= quietMillis;
+                return m_queue.Count == 0 && !m_busy && m_appWork.Idle && Environment.TickCount64 - m_lastRun >= quietMillis;
             }
         }
 
@@ -127,19 +129,56 @@ namespace StandIn
                     action = m_queue.Dequeue();
                     m_busy = true;
                 }
-                try
+                // Run as a task of m_appWork, so that Task.Factory.StartNew in app code (which takes
+                // TaskScheduler.Current) goes to the pool through it and is counted.
+                Task task = new Task(action);
+                task.RunSynchronously(m_appWork);
+                if (task.IsFaulted)
                 {
-                    action();
-                }
-                catch (Exception ex)
-                {
-                    Console.Error.WriteLine("[stand-in] uncaught on the UI thread: " + ex);
+                    Console.Error.WriteLine("[stand-in] uncaught on the UI thread: " + task.Exception.InnerException);
                 }
                 lock (m_queue)
                 {
                     m_busy = false;
                     m_lastRun = Environment.TickCount64;
                 }
+            }
+        }
+
+        /// <summary>Runs tasks on the thread pool as the default scheduler does, counting the running ones.</summary>
+        private sealed class AppWorkScheduler : TaskScheduler
+        {
+            private int m_running;
+
+            public bool Idle
+            {
+                get { return Volatile.Read(ref m_running) == 0; }
+            }
+
+            protected override void QueueTask(Task task)
+            {
+                Interlocked.Increment(ref m_running);
+                ThreadPool.UnsafeQueueUserWorkItem(_ =>
+                {
+                    try
+                    {
+                        TryExecuteTask(task);
+                    }
+                    finally
+                    {
+                        Interlocked.Decrement(ref m_running);
+                    }
+                }, null);
+            }
+
+            protected override bool TryExecuteTaskInline(Task task, bool taskWasPreviouslyQueued)
+            {
+                return TryExecuteTask(task);
+            }
+
+            protected override IEnumerable<Task> GetScheduledTasks()
+            {
+                return null;
             }
         }
     }

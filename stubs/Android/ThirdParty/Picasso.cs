@@ -68,12 +68,12 @@ namespace Square.Picasso
             {
                 return;
             }
-            Task.Run(async () =>
+            Task.Factory.StartNew(() =>
             {
                 byte[] bytes = null;
                 try
                 {
-                    bytes = await s_http.GetByteArrayAsync(url);
+                    bytes = s_http.GetByteArrayAsync(url).Result;
                 }
                 catch (Exception)
                 {
