@@ -328,6 +328,8 @@ namespace dradato
 			public const int wildcardLeads = 2131493882;
 			public const int wildcardLeadsIndicator = 2131493883;
 			public const int yearTextView = 2131493884;
+			public const int leadSubmissionSend = 2131495424;
+			public const int leadSubmissionCancel = 2131495425;
 		}
 		public partial class Layout
 		{

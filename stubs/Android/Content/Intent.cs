@@ -14,6 +14,7 @@ namespace Android.Content
         public const string CategoryHome = "android.intent.category.HOME";
         public const string ExtraEmail = "android.intent.extra.EMAIL";
         public const string ExtraSubject = "android.intent.extra.SUBJECT";
+        public const string ExtraText = "android.intent.extra.TEXT";
         internal const string ActionChooser = "android.intent.action.CHOOSER";
 
         private readonly Dictionary<string, object> m_extras = new Dictionary<string, object>();

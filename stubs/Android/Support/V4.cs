@@ -1,4 +1,4 @@
-// Stand-in for Android.Support.V4 views: DrawerLayout, GravityCompat and PagerAdapter.
+// Stand-in for Android.Support.V4 views: DrawerLayout, GravityCompat, PagerAdapter and ViewPager.
 using System;
 using Android.Content;
 using Android.Views;
@@ -49,6 +49,37 @@ namespace Android.Support.V4.View
         public virtual void DestroyItem(ViewGroup container, int position, Java.Lang.Object @object)
         {
             throw new NotSupportedException("Required method DestroyItem was not overridden");
+        }
+    }
+
+    /// <summary>
+    /// Builds every page of its adapter at once (the stand-in has no swiping), so all pages are on screen.
+    /// </summary>
+    public class ViewPager : ViewGroup
+    {
+        readonly System.Collections.Generic.List<Java.Lang.Object> m_pages = new System.Collections.Generic.List<Java.Lang.Object>();
+        PagerAdapter m_adapter;
+
+        public ViewPager(Context context) : base(context)
+        {
+        }
+
+        public PagerAdapter Adapter
+        {
+            get { return m_adapter; }
+            set
+            {
+                for (int i = m_pages.Count - 1; i >= 0; i--)
+                {
+                    m_adapter.DestroyItem(this, i, m_pages[i]);
+                }
+                m_pages.Clear();
+                m_adapter = value;
+                for (int i = 0; value != null && i < value.Count; i++)
+                {
+                    m_pages.Add(value.InstantiateItem(this, i));
+                }
+            }
         }
     }
 }
