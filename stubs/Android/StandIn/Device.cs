@@ -68,14 +68,15 @@ namespace StandIn
             }
         }
 
-        /// <summary>The top dialog that is showing and not hidden, or null.</summary>
+        /// <summary>The top dialog that is showing and not hidden, or null; an activity's dialogs are under any activity started over it.</summary>
         public static Dialog OpenDialog
         {
             get
             {
+                Activity current = Current;
                 lock (s_dialogs)
                 {
-                    return s_dialogs.LastOrDefault(d => !d.m_hidden);
+                    return s_dialogs.LastOrDefault(d => !d.m_hidden && (!(d.m_context is Activity owner) || owner == current));
                 }
             }
         }
