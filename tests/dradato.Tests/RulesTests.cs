@@ -30,6 +30,8 @@ namespace dradato.Tests
         [Fact]
         public void ImageUrlsUseTheCdnUpToTheLastOldIdAndAzureAfterIt()
         {
+            // UrlBuilder keeps the hosts it first reads: read them once the settings point here.
+            using var app = new AppSession(false);
             AdvertResponse advert = new AdvertResponse { Category = "cars", Make = "Land Rover", Model = "Defender" };
             Assert.EndsWith("-id-63474156-type-main.jpg?width=150", UrlBuilder.GetThumbImageUrl(advert, 63474156));
             Assert.StartsWith(UrlBuilder.CDNHostName + "/cars/", UrlBuilder.GetMainImageUrl(advert, 100));
