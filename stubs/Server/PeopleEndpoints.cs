@@ -47,7 +47,8 @@ namespace Server
                 var a = Data.Adverts.FirstOrDefault(x => x.AdvertId == c.Arg(0) && Matches(x, null));
                 if (a == null)
                     return new { Success = false, Message = "Unknown advert", AmountSubmitted = 0 };
-                AddLead(a, 4, null, null);
+                var now = DateTime.Now.ToString("s");
+                AddLead(a, 5, "Answered", new JObject { ["CallStartDate"] = now, ["CallEndDate"] = now, ["Status"] = "Answered", ["CallDuration"] = 0, ["TargetNumber"] = a.Tel });
                 a.Answered++;
                 a.Hits++;
                 return new { Success = true, Message = (string)null, AmountSubmitted = 1 };

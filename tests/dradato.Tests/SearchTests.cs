@@ -119,15 +119,16 @@ namespace dradato.Tests
                 Assert.Equal("2 Items Found", Title);
                 Assert.Equal(new[] { "Honda", "Toyota" }, Column("searchScreenListView", "spareItemMake").OrderBy(m => m));
 
-                lock (app.Server.Data)
-                    app.Server.Data.Spares.Clear();
-                Device.Tap("refineSearchSparesCategory");
-                Assert.Contains("There are currently no spares available", Device.Toasts);
-
                 Device.Item("searchScreenListView", 1);
                 Assert.IsType<AdvertScreen>(Device.Current);
                 Assert.True(Device.Current.Intent.GetBooleanExtra("isSpare", false));
                 Assert.Equal(1, Device.Current.Intent.GetIntExtra("spareId", 0));
+                Device.Back();
+
+                lock (app.Server.Data)
+                    app.Server.Data.Spares.Clear();
+                Device.Tap("refineSearchSparesCategory");
+                Assert.Contains("There are currently no spares available", Device.Toasts);
             }
         }
 
