@@ -8,7 +8,8 @@ using dradato.Screens;
 namespace dradato
 {
     /// <summary>
-    /// The app's start-up: initialises push, and opens a lead's detail when a lead notification is tapped.
+    /// The app's start-up: initialises push, and hands a tapped lead notification to the splash screen,
+    /// which opens the lead once the stored login has been checked.
     /// </summary>
     [Application]
     public class MainApplication : Application
@@ -29,12 +30,12 @@ namespace dradato
                 return;
             }
 
-            Intent leadDetailIntent = new Intent(this, typeof(LeadDetailScreen));
-            leadDetailIntent.AddFlags(ActivityFlags.NewTask);
-            leadDetailIntent.PutExtra("fromNotification", true);
-            leadDetailIntent.PutExtra("advertId", data.ContainsKey("advertId") ? Convert.ToInt32(data["advertId"]) : 0);
-            leadDetailIntent.PutExtra("leadId", Convert.ToInt32(data["leadId"]));
-            StartActivity(leadDetailIntent);
+            Intent splashIntent = new Intent(this, typeof(SplashScreen));
+            splashIntent.AddFlags(ActivityFlags.NewTask);
+            splashIntent.PutExtra("fromNotification", true);
+            splashIntent.PutExtra("advertId", data.ContainsKey("advertId") ? Convert.ToInt32(data["advertId"]) : 0);
+            splashIntent.PutExtra("leadId", Convert.ToInt32(data["leadId"]));
+            StartActivity(splashIntent);
         }
     }
 }

@@ -8,7 +8,7 @@ namespace dradato.Tests
     public class ConnectivityTests
     {
         [Fact]
-        public void LosingTheNetworkShowsTheNoConnectionDialogWhoseRetryAndSettingsWork()
+        public void LosingTheNetworkShowsTheNoConnectionDialogWhoseSettingsWorkAndRetryClosesItOnceBack()
         {
             using (AppSession app = new AppSession())
             {
@@ -23,6 +23,13 @@ namespace dradato.Tests
                 Assert.NotNull(Device.Find("losIntKnop1"));
                 Device.Tap("losIntKnop2");
                 Assert.Equal("android.settings.SETTINGS", Device.ExternalIntents.Single().Action);
+
+                Device.NetworkAvailable = true;
+                Device.Tap("losIntKnop1");
+                Assert.Null(Device.OpenDialog);
+                Assert.Single(Device.Toasts);
+                Device.Item("refineSearchMakeGridView", 0);
+                Assert.Contains("5 Vehicles Found", app.ScreenText);
             }
         }
 

@@ -129,7 +129,7 @@ namespace dradato.Tests
         }
 
         [Fact]
-        public void TappingALeadNotificationOpensThatLeadAndBackGoesToLeads()
+        public void TappingALeadNotificationOpensThatLeadOnlyWhileTheLoginHolds()
         {
             using (AppSession app = Start())
             {
@@ -143,6 +143,15 @@ namespace dradato.Tests
 
                 Device.Back();
                 Assert.Equal("LeadsScreen", Device.Current.GetType().Name);
+
+                DBUserController users = new DBUserController();
+                User user = users.RetrieveUserTable();
+                user.LoggedInDate = DateTime.Now.AddDays(-8);
+                users.UpdateUserTable(user);
+                Device.DeliverPush("{\"additionalData\":{\"leadId\":4,\"advertId\":3}}");
+                Assert.Equal("SearchScreen", Device.Current.GetType().Name);
+                Assert.Contains("You have been logged out as a safety mechanism", app.ScreenText);
+                Assert.DoesNotContain(Device.Stack, a => a.GetType().Name == "LeadDetailScreen");
             }
         }
 

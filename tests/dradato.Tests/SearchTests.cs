@@ -109,6 +109,21 @@ namespace dradato.Tests
         }
 
         [Fact]
+        public void AChosenValueRowOpensItsListOnTopAfterAnotherRowWasClosed()
+        {
+            using (AppSession app = Open())
+            {
+                Refine("Year From", "2008");
+                Device.Tap("selectedValuesYearFromCloseIcon");
+                Device.Item("refineSearchMakeGridView", Column("refineSearchMakeGridView", "refineMakeModelTextView").IndexOf("Toyota"));
+                Device.Tap("selectedValuesMakeRow");
+                Device.Item("contextDialogListView", Column("contextDialogListView", "name").IndexOf("Volkswagen"));
+                Assert.Equal("Volkswagen", app.Text("selectedValuesMakeDetails"));
+                Assert.Equal("4 Vehicles Found", Title);
+            }
+        }
+
+        [Fact]
         public void SparesListComponentsThenTheirSparesOrSayThereAreNone()
         {
             using (AppSession app = Open())

@@ -300,11 +300,11 @@ namespace dradato.Screens
                 bool connected = connMgr != null && connMgr.ActiveNetworkInfo != null && connMgr.ActiveNetworkInfo.IsConnected;
 
                 // Ping.Send blocks the calling thread until it completes or times out, which here
-                // is the broadcast thread.
+                // is the broadcast thread. It pings the host of the APIServer setting.
                 try
                 {
                     Ping sender = new Ping();
-                    PingReply reply = sender.Send("www.google.com");
+                    PingReply reply = sender.Send(new System.Uri(CalnoVex.UI.SettingsController.GetValue("APIServer")).Host);
                 }
                 catch
                 {

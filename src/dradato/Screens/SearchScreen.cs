@@ -1075,6 +1075,7 @@ namespace dradato.Screens
                 // session has one active handler.
                 CreateAlertScreen(m_selectionDialogList, m_selectedRow.Tag.ToString());
                 m_selectionDialogListView.ItemClick += SelectListItem;
+                m_mainProgressDialog.Hide();
             }, TaskScheduler.FromCurrentSynchronizationContext());
         }
 

@@ -34,13 +34,21 @@ namespace dradato.Screens
         }
 
         /// <summary>
-        /// A logged-in dealer starts on Leads; everyone else on Search, told why a login ended.
+        /// A tapped lead notification opens that lead while the user is still logged in; otherwise a
+        /// logged-in dealer starts on Leads and everyone else on Search, told why a login ended.
         /// </summary>
         private void OpenFirstScreen(LoginValidity validity)
         {
             beldaza.DataAccess.User user = new DBUserController().RetrieveUserTable();
             Intent intent;
-            if (user != null && user.IsLoggedIn && user.IsDealer)
+            if (user != null && user.IsLoggedIn && Intent.GetBooleanExtra("fromNotification", false))
+            {
+                intent = new Intent(this, typeof(LeadDetailScreen));
+                intent.PutExtra("fromNotification", true);
+                intent.PutExtra("advertId", Intent.GetIntExtra("advertId", 0));
+                intent.PutExtra("leadId", Intent.GetIntExtra("leadId", 0));
+            }
+            else if (user != null && user.IsLoggedIn && user.IsDealer)
             {
                 intent = new Intent(this, typeof(LeadsScreen));
             }
