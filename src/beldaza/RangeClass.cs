@@ -131,7 +131,7 @@ namespace beldaza
 
             int FromYear = DateTime.Now.Year;
             int toYear = ToDate;
-            if (toYear == -1) toYear = FromYear;
+            if (toYear == -1) toYear = FromYear + 1;
             for (int i = FromYear; i >= 1920; i--)
             {
                 // The comparison is strict, so the chosen "to" year itself is left out. With
@@ -509,7 +509,7 @@ namespace beldaza
         /// </summary>
         public async Task<Classification> FetchClassificationAsync(string url)
         {
-            var client = new System.Net.WebClient();
+            using var client = new System.Net.WebClient();
             var json = await Task.Run(() => client.DownloadString(url));
             return JsonConvert.DeserializeObject<Classification>(json);
         }

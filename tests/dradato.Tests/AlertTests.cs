@@ -34,11 +34,16 @@ namespace dradato.Tests
         {
             using (AppSession app = OpenMyAlerts(Anna))
             {
-                int matches = app.Server.Data.Adverts.Count(a => a.IsActive && !a.IsDeleted && a.Model == "Corolla" && a.Region == "Gauteng");
+                lock (app.Server.Data)
+                    app.Server.Data.Alerts.Single(a => a.Email == Anna).MaxMileage = 80000;
+                Device.Back();
+                Device.Menu("navigationitem_alert");
+                int matches = app.Server.Data.Adverts.Count(a => a.IsActive && !a.IsDeleted && a.Model == "Corolla" && a.Region == "Gauteng" && a.Mileage <= 100000);
                 Device.Item("AlertListView", 0);
                 Assert.Equal("SearchScreen", Device.Current.GetType().Name);
                 Assert.Contains("title \"" + matches + " Vehicles Found\"", app.ScreenText);
                 Assert.Equal("Corolla", app.Text("selectedValuesModelDetails"));
+                Assert.Equal("100 000 km", app.Text("selectedValuesMileageDetails"));
                 Device.Back();
                 Assert.Equal("AlertScreen", Device.Current.GetType().Name);
             }
@@ -72,6 +77,35 @@ namespace dradato.Tests
                 Device.Tap("action_send");
                 Assert.Equal("AlertScreen", Device.Current.GetType().Name);
                 Assert.Contains("alertPriceRange \" under R 300000\"", app.ScreenText);
+            }
+        }
+
+        [Fact]
+        public void AVariantIsDroppedWithItsMakeModelOrCategoryAndYearFromOffersThisYear()
+        {
+            const string email = "new@mail.example";
+            using (AppSession app = OpenMyAlerts(email))
+            {
+                Device.Tap("newAlertButton");
+                Pick("subscriptionYearFrom_detail", DateTime.Now.Year.ToString());
+                Pick("subscriptionMakeRow", "Toyota");
+                Pick("subscriptionModelRow", "Corolla");
+                Pick("subscriptionVariantRow", "1.8");
+                Pick("subscriptionMakeRow", "Ford");
+                Device.Tap("action_send");
+                Device.Back();
+
+                Device.Tap("newAlertButtonPopulatedState");
+                Pick("subscriptionMakeRow", "Toyota");
+                Pick("subscriptionModelRow", "Corolla");
+                Pick("subscriptionVariantRow", "1.8");
+                Device.Check("radioButtonBike");
+                Pick("subscriptionRegionRow", "Gauteng");
+                Device.Tap("action_send");
+
+                List<Server.Alert> alerts = app.Server.Data.Alerts.Where(a => a.Email == email).ToList();
+                Assert.Equal((DateTime.Now.Year, "Ford", null), (alerts[0].YearFrom, alerts[0].Make, alerts[0].ModelVariantGroup));
+                Assert.Equal(("Gauteng", null, null), (alerts[1].Region, alerts[1].Make, alerts[1].ModelVariantGroup));
             }
         }
 

@@ -1,3 +1,4 @@
+using System.Reflection;
 using Android.Text;
 using Android.Widget;
 using beldaza.DataAccess;
@@ -101,6 +102,27 @@ namespace dradato.Tests
                 Assert.True(Shown("resetPasswordPrivateLayout"));
                 Assert.Equal("thabo@mail.example", app.Text("forgotPasswordEmail"));
                 Assert.Equal("reset", app.Server.Data.Outbox.Single(m => m.To == "thabo@mail.example").Kind);
+            }
+        }
+
+        [Fact]
+        public void AFailedAccountLookupOrResetIsReportedNotShownAsMailed()
+        {
+            using (AppSession app = new AppSession())
+            {
+                var routes = (Dictionary<string, Func<Server.Call, object>>)typeof(Server.ApiServer)
+                    .GetField("m_routes", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(app.Server);
+                routes["Password/PostSendResetPasswordMail"] = c => false;
+                Choose("publicOrPrivatePublicLayout");
+                Device.Menu("navigationitem_login");
+                Device.Type("m_email", "thabo@mail.example");
+                Device.Tap("m_forgot_password");
+                Assert.Equal("NoInternetScreen", Screen);
+
+                Device.Tap("noInternetTryAgainButton");
+                routes["Membership/PostGetUserID"] = c => "not an account";
+                Device.Tap("m_forgot_password");
+                Assert.Equal("NoInternetScreen", Screen);
             }
         }
 

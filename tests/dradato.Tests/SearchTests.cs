@@ -156,6 +156,8 @@ namespace dradato.Tests
                 Device.Item("refineSearchMakeGridView", Column("refineSearchMakeGridView", "refineMakeModelTextView").IndexOf("Volkswagen"));
                 Device.Item("refineSearchModelListView", Column("refineSearchModelListView", "name").IndexOf("Polo"));
                 Device.Item("refineSearchPriceListView", Column("refineSearchPriceListView", "name").IndexOf("200k - 250k"));
+                Device.Tap("selectedValuesModelRow");
+                Device.Back();
                 Device.Tap("alertFab");
                 Assert.Equal("Everytime a new Volkswagen Polo for 200k - 250k is added, you will be notified", app.Text("createAlert_alertHeading"));
                 int alerts = app.Server.Data.Alerts.Count;

@@ -124,11 +124,13 @@ namespace dradato.Tests
             using (AppSession app = DealerWithDraft())
             {
                 StockPresenter presenter = new StockPresenter(null);
-                List<DealerAdvert> adverts = new List<DealerAdvert> { new DealerAdvert { AdvertID = 1 }, new DealerAdvert { AdvertID = 6 } };
+                DateTime posted = DateTime.Now.AddDays(-2);
+                List<DealerAdvert> adverts = new List<DealerAdvert> { new DealerAdvert { AdvertID = 1, CreateDate = posted }, new DealerAdvert { AdvertID = 6, CreateDate = posted }, new DealerAdvert { AdvertID = 2 } };
 
                 presenter.ChangeAdvertStatus(adverts, false);
                 Assert.False(Advert(app, 1).IsActive);
                 Assert.True(Advert(app, 6).IsActive);
+                Assert.True(Advert(app, 2).IsActive);
                 presenter.ChangeAdvertStatus(adverts, true);
                 Assert.True(Advert(app, 1).IsActive);
             }

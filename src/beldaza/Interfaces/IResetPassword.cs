@@ -11,5 +11,7 @@ namespace beldaza.Interfaces
         bool DealerLayoutVisible { get; set; }
 
         bool ProgressDialogVisible { get; set; }
+
+        void Internetdropped(bool goBackToSearchScreen);
     }
 }

@@ -28,14 +28,15 @@ namespace beldaza.presenters
         }
 
         /// <summary>
-        /// CheckForAlerts must run first with a user present, or m_listItems is still null here. An
-        /// empty list returns null and marks the alerts unsynched.
+        /// CheckForAlerts must run first. With no user the login prompt is shown and null is
+        /// returned; an empty list returns null and marks the alerts unsynched.
         /// </summary>
         public List<SubscriptionResponse> ReturnAlerts()
         {
             if (currentUser == null)
             {
                 m_alert.LoginVisible = true;
+                return null;
             }
             if (m_listItems.Count == 0)
             {

@@ -196,8 +196,7 @@ namespace beldaza.Presenters
 
             m_leadDetail.ShowroomCardVisible = true;
             m_leadDetail.MakeDetail = showroomCallLead.Make;
-            // Unlike LoadShowroomLead, no space is put between model and details here.
-            m_leadDetail.ModelDetail = showroomCallLead.Model+ showroomCallLead.Modeldetails;
+            m_leadDetail.ModelDetail = showroomCallLead.Model + " " + showroomCallLead.Modeldetails;
             m_leadDetail.PriceDetail = Utilities.formatPrice(showroomCallLead.Price);
             m_leadDetail.MileageDetail = Utilities.formatQuantity(showroomCallLead.Mileage) + "km";
             if (!showroomCallLead.Year.Equals("-1") && !showroomCallLead.Year.Equals("0"))

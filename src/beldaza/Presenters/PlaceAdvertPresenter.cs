@@ -130,7 +130,10 @@ namespace beldaza.presenters
             {
                 List<ListItem> carMakeList = LoadList("make");
                 ListItem selectedMake = carMakeList.Find(a => a.i.Equals(previousRequest.MakeID));
-                SelectMake(selectedMake.n, selectedMake.i);
+                if (selectedMake != null)
+                {
+                    SelectMake(selectedMake.n, selectedMake.i);
+                }
             }
 
             if (previousRequest.ModelID > 0)
@@ -148,7 +151,10 @@ namespace beldaza.presenters
             {
                 var yearList = LoadList("year");
                 var year = yearList.Find(a => a.i.Equals(previousRequest.Year));
-                SelectYear(year.n);
+                if (year != null)
+                {
+                    SelectYear(year.n);
+                }
             }
 
             if (!string.IsNullOrEmpty(previousRequest.Color))
@@ -175,15 +181,21 @@ namespace beldaza.presenters
             if (previousRequest.CityID != 0 && !isDealerAndLoggedIn)
             {
                 List<ListItem> cityList = GetCitiesBasedOnRegion();
-                ListItem selectedCity = cityList.Find(a => a.i.Equals(previousRequest.CityID));
-                SelectCity(selectedCity.n, selectedCity.i);
+                ListItem selectedCity = cityList?.Find(a => a.i.Equals(previousRequest.CityID));
+                if (selectedCity != null)
+                {
+                    SelectCity(selectedCity.n, selectedCity.i);
+                }
             }
 
             if (previousRequest.SuburbID > 0 && !isDealerAndLoggedIn)
             {
                 List<ListItem> listItem = GetSuburbsBasedOnCity();
                 ListItem selectedSuburb = listItem.Find(a => a.i.Equals(previousRequest.SuburbID));
-                SelectSuburb(selectedSuburb.n, selectedSuburb.i);
+                if (selectedSuburb != null)
+                {
+                    SelectSuburb(selectedSuburb.n, selectedSuburb.i);
+                }
             }
 
             if (!string.IsNullOrEmpty(previousRequest.Mileage))
@@ -551,6 +563,10 @@ namespace beldaza.presenters
             {
                 var userController = new MembershipController();
                 var dealerResponse = userController.GetUserID(m_currentUser.Email, 0);
+                if (dealerResponse == null)
+                {
+                    return false;
+                }
                 m_placeAdvertRequest.UserID = dealerResponse.UserID;
             }
             else
@@ -572,9 +588,11 @@ namespace beldaza.presenters
                 }
             }
             m_advertController = new AdvertController();
+            bool placed = false;
             try
             {
                 CreateAdvertResponse response = m_advertController.PlaceAdvert(m_placeAdvertRequest);
+                placed = response.Success;
                 if (response.Success && accountCreated)
                 {
                     var passController = new Pelveren.Data.PasswordController();
@@ -587,7 +605,7 @@ namespace beldaza.presenters
             catch
             {
             }
-            return false;
+            return placed;
         }
 
         public void DeleteAdvert(DealerAdvert selectedAdvert)

@@ -768,42 +768,45 @@ namespace beldaza.presenters
             {
                 YearToSelected(selectedAlert.YearTo.ToString());
             }
-            // No default case is used here, so an unlisted MaxMileage leaves selectedMileage null.
-            // MileageSelected then throws on null.
+            // An unlisted MaxMileage takes the next band up, and one above the top band is shown
+            // as "Any".
             if(selectedAlert.MaxMileage != Int32.MaxValue)
             {
                 int maxMileage = selectedAlert.MaxMileage;
                 string selectedMileage = null;
                 switch (maxMileage)
                 {
-                    case 10000:
+                    case <= 10000:
                         selectedMileage = "10 000 km";
                         break;
-                    case 20000:
+                    case <= 20000:
                         selectedMileage = "20 000 km";
                         break;
-                    case 30000:
+                    case <= 30000:
                         selectedMileage = "30 000 km";
                         break;
-                    case 50000:
+                    case <= 50000:
                         selectedMileage = "50 000 km";
                         break;
-                    case 70000:
+                    case <= 70000:
                         selectedMileage = "70 000 km";
                         break;
-                    case 100000:
+                    case <= 100000:
                         selectedMileage = "100 000 km";
                         break;
-                    case 150000:
+                    case <= 150000:
                         selectedMileage = "150 000 km";
                         break;
-                    case 200000:
+                    case <= 200000:
                         selectedMileage = "200 000 km";
                         break;
                     // This case is unreachable, because the outer check already excludes
                     // Int32.MaxValue.
                     case Int32.MaxValue:
                         selectedMileage = "> 200 000 km";
+                        break;
+                    default:
+                        selectedMileage = "Any";
                         break;
                 }
                 MileageSelected(selectedMileage);
@@ -1115,6 +1118,7 @@ namespace beldaza.presenters
             am_aggregationsRequests.Add(new AggregationsRequest() { Name = "MvDrivetrain", Field = "MvDrivetrain.raw", Direction = "ascending", SortOnValue = false });
             am_aggregationsRequests.Add(new AggregationsRequest() { Name = "Region", Field = "Region.raw", Direction = "ascending", SortOnValue = false });
             am_aggregationsRequests.Add(new AggregationsRequest() { Name = "City", Field = "City.raw", Direction = "ascending", SortOnValue = false });
+            m_searchFilterRequest.FriendlyCriteria = BuildFriendlyCriteria("");
             am_aggregationRequest.AggreationsRequired = am_aggregationsRequests;
             am_aggregationRequest.Request = m_searchFilterRequest;
             am_aggregationResponse = m_advertController.GetAggregations(am_aggregationRequest);
@@ -1466,6 +1470,7 @@ namespace beldaza.presenters
             m_alertSubscriptionRequest.Email = emailDetails;
 
             m_alertSubscriptionRequest.IsPelveren = true;
+            m_searchFilterRequest.FriendlyCriteria = BuildFriendlyCriteria("");
             m_alertSubscriptionRequest.Request = m_searchFilterRequest;
             m_alertSubscriptionRequest.WebFeatureID = 1;
             m_alertSubscriptionRequest.WebSourceID = 1;

@@ -38,6 +38,11 @@ namespace beldaza.presenters
             }).ContinueWith(t =>
             {
                 m_resetPassword.ProgressDialogVisible = false;
+                if (t.IsFaulted)
+                {
+                    m_resetPassword.Internetdropped(false);
+                    return;
+                }
 
                 // A null response (no matching account) is treated as a private user.
                 if (m_dealerMembershipResponse == null)
@@ -63,7 +68,15 @@ namespace beldaza.presenters
                 {
                     Email = emailFromForgotPasswordScreen
                 };
-                var success = passwordController.ResetPassword(response);
+                // The reset request runs off the UI thread; a failed or refused request is
+                // reported as a dropped connection.
+                Task.Factory.StartNew(() => passwordController.ResetPassword(response)).ContinueWith(reset =>
+                {
+                    if (reset.IsFaulted || !reset.Result)
+                    {
+                        m_resetPassword.Internetdropped(false);
+                    }
+                }, TaskScheduler.FromCurrentSynchronizationContext());
 
 
             }, TaskScheduler.FromCurrentSynchronizationContext());

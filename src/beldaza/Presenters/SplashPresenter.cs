@@ -122,7 +122,7 @@ namespace beldaza.Presenters
 
             string url = string.Format("https://api.example/api/AppVersion/LatestVersion?appGUID={0}&appPackageName={1}&appVersionName={2}&appBuildNumber={3}", appGuid, packageName, versionName, buildNumber);
 
-            WebClientWithTimeout client = new WebClientWithTimeout();
+            using WebClientWithTimeout client = new WebClientWithTimeout();
             string jsonResult = null;
             UpdateObject update = new UpdateObject();
             try

@@ -113,8 +113,8 @@ namespace beldaza.Presenters
         }
 
         /// <summary>
-        /// Status "1" makes an advert active and "0" inactive. Local adverts are included too, and
-        /// the response is not checked.
+        /// Status "1" makes an advert active and "0" inactive. Local adverts are left out, because
+        /// their AdvertID is a local row id; the response is not checked.
         /// </summary>
         public void ChangeAdvertStatus(List<DealerAdvert> selectedAdverts, bool changeToActive)
         {
@@ -128,6 +128,10 @@ namespace beldaza.Presenters
             List<StockSaveRequest> advertStatusChange = new List<StockSaveRequest>();
             foreach (DealerAdvert advert in selectedAdverts)
             {
+                if (advert.CreateDate == DateTime.MinValue)
+                {
+                    continue;
+                }
                 StockSaveRequest tempAdvert = new StockSaveRequest();
                 tempAdvert.AdvertID = advert.AdvertID;
                 tempAdvert.UserID = dealerMembershipResponse.UserID;

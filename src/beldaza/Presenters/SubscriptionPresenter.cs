@@ -94,6 +94,7 @@ namespace beldaza.presenters
             m_searchFilterRequest.MakeId = null;
             m_searchFilterRequest.ModelId = null;
             m_searchFilterRequest.ModelVariantId = null;
+            m_searchFilterRequest.ModelVariantGroup = null;
             m_subscription.ModelRowVisible = false;
             m_subscription.ModelGroupRowVisible = false;
 
@@ -117,6 +118,7 @@ namespace beldaza.presenters
 
             m_searchFilterRequest.ModelId = null;
             m_searchFilterRequest.ModelVariantId = null;
+            m_searchFilterRequest.ModelVariantGroup = null;
             m_searchFilterRequest.MakeId = new List<int>();
             m_searchFilterRequest.MakeId.Add(makeId);
         }
@@ -132,6 +134,7 @@ namespace beldaza.presenters
             m_subscription.NumberOfSearchCriteriaSpecified++;
 
             m_searchFilterRequest.ModelVariantId = null;
+            m_searchFilterRequest.ModelVariantGroup = null;
             m_searchFilterRequest.ModelId = new List<int>();
             m_searchFilterRequest.ModelId.Add(modelId);
             m_subscription.ModelId = modelId;
