@@ -387,6 +387,7 @@ namespace dradato
 			public const int DialogTheme = 2131427330;
 			public const int MyAlertDialogStyle = 2131427331;
 			public const int Theme_Dialog_Custom = 2131427332;
+			public const int NoInternetDialogStyle = 2131427333;
 		}
 	}
 }

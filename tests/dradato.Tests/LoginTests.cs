@@ -88,6 +88,22 @@ namespace dradato.Tests
         }
 
         [Fact]
+        public void AGoogleSignInThatGetsNoAccountFailsAndStoresNoLogin()
+        {
+            using (AppSession app = new AppSession())
+            {
+                Choose("publicOrPrivatePublicLayout");
+                Device.Menu("navigationitem_login");
+                Device.GoogleAccount = "new.person@gmail.com";
+                app.Server.Stop();
+                Device.Tap("m_google_sign_in_button");
+                Assert.Contains("We were unable to log you in. Please try again later", Device.Toasts);
+                Assert.DoesNotContain("Login successful", app.ScreenText);
+                Assert.Null(Stored);
+            }
+        }
+
+        [Fact]
         public void APrivateSellerWhoForgotThePasswordGetsAResetMail()
         {
             using (AppSession app = new AppSession())

@@ -50,6 +50,7 @@ namespace dradato.Tests
                 Device.Scroll("searchScreenListView", 15);
                 Assert.Equal(25, Column("searchScreenListView", "makeTextView").Count);
                 Assert.Contains("No more ads available. Create an alert to be notified of new ads.", Device.Snackbars);
+                Device.Tap("refineSearchCarCategory");
                 Device.Tap("refineSearchClearAllCard");
                 Device.Button("positive");
 
@@ -133,6 +134,8 @@ namespace dradato.Tests
                 Device.Item("spareResultsList", 1);
                 Assert.Equal("2 Items Found", Title);
                 Assert.Equal(new[] { "Honda", "Toyota" }, Column("searchScreenListView", "spareItemMake").OrderBy(m => m));
+                Device.Item("searchScreenListView", 3);
+                Assert.IsType<SearchScreen>(Device.Current);
 
                 Device.Item("searchScreenListView", 1);
                 Assert.IsType<AdvertScreen>(Device.Current);
@@ -144,6 +147,22 @@ namespace dradato.Tests
                     app.Server.Data.Spares.Clear();
                 Device.Tap("refineSearchSparesCategory");
                 Assert.Contains("There are currently no spares available", Device.Toasts);
+
+                Device.Back();
+                Refine("Region", "Gauteng");
+                Assert.Equal(11, Column("searchScreenListView", "makeTextView").Count);
+            }
+        }
+
+        [Fact]
+        public void APageOfResultsFailingToLoadOpensNoInternetScreen()
+        {
+            using (AppSession app = Open())
+            {
+                Refine("Year From", "2008");
+                app.Server.Stop();
+                Device.Scroll("searchScreenListView", 15);
+                Assert.True(Device.WaitFor(() => Device.Current is NoInternetScreen));
             }
         }
 

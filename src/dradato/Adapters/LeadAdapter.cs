@@ -146,9 +146,9 @@ namespace dradato.Adapters
 
             //Determine if the lead has been contacted and color correctly
             bool contacted = false;
-            // Contacted is nullable, and .Value throws when it is null. Only the value 1 counts as
-            // contacted.
-            if (item.Contacted.Value == 1)
+            // Contacted is nullable; a lead with no value yet is not contacted. Only the value 1
+            // counts as contacted.
+            if (item.Contacted == 1)
             {
                 contacted = true;
             }
@@ -283,10 +283,13 @@ namespace dradato.Adapters
         * *******************************************************/
         public void UpdateList(List<UserLead> newItems)
         {
-            // Clear empties the old list before the reference is replaced. If the caller passes
-            // the same list instance, this wipes the new items as well. A null newItems makes the
-            // next Count return 0.
-            m_items.Clear();
+            // Clear empties the old list before the reference is replaced. It is skipped when
+            // there is no old list or the caller passes the same instance, which would wipe the
+            // new items as well. A null newItems makes the next Count return 0.
+            if (m_items != null && m_items != newItems)
+            {
+                m_items.Clear();
+            }
             m_items = newItems;
             NotifyDataSetChanged();
         }

@@ -211,11 +211,13 @@ namespace dradato.Adapters
                 view.FindViewById<TextView>(Resource.Id.myStockItemMissedTxt).Visibility = ViewStates.Gone;
                 view.FindViewById<ImageView>(Resource.Id.stockItemAnsIcon).Visibility = ViewStates.Gone;
                 view.FindViewById<ImageView>(Resource.Id.stockScreenTimerIcon).Visibility = ViewStates.Gone;
-                // For non-dealers the not posted text is reused to flag inactive adverts. Its text
-                // was set only in the early-return branch, so it shows whatever the view last held
-                // or the layout's default.
+                // For non-dealers the not posted text is reused to flag inactive adverts, so its
+                // text is set here too rather than kept from a recycled row.
                 if (!item.IsActive)
+                {
+                    view.FindViewById<TextView>(Resource.Id.advertNotPostedText).Text = "Inactive";
                     view.FindViewById<TextView>(Resource.Id.advertNotPostedText).Visibility = ViewStates.Visible;
+                }
                 else
                     view.FindViewById<TextView>(Resource.Id.advertNotPostedText).Visibility = ViewStates.Gone;
             }

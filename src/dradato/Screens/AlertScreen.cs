@@ -190,6 +190,13 @@ namespace dradato.Screens
                 {
                     m_mainProgressDialog.Hide();
                 }
+                // A failed alert check is reported as a dropped connection instead of showing
+                // stale or missing alerts.
+                if (t.IsFaulted)
+                {
+                    Internetdropped(true);
+                    return;
+                }
                 m_listItems = m_alertPresenter.ReturnAlerts();
                 // A null result keeps whatever adapter the list already had.
                 if (m_listItems != null)

@@ -250,9 +250,13 @@ namespace dradato.Screens
 
             // Registered in OnStart and removed in OnStop so the receiver only shows its dialog
             // while this screen is visible. The two calls must stay paired, or OnStop throws on an
-            // unregistered receiver.
+            // unregistered receiver. The same receiver is registered again after a stop, so an
+            // offline dialog it already shows is not stacked under a second one.
             IntentFilter filter = new IntentFilter("android.net.conn.CONNECTIVITY_CHANGE");
-            receiver = new NetworkChangeReceiver();
+            if (receiver == null)
+            {
+                receiver = new NetworkChangeReceiver();
+            }
             RegisterReceiver(receiver, filter);
         }
 
@@ -294,17 +298,18 @@ namespace dradato.Screens
                 }
 
                 var connMgr = (ConnectivityManager)context.GetSystemService(Android.Content.Context.ConnectivityService);
-                // A missing manager or no active network counts as offline. The ping below can
-                // only downgrade this to offline when it throws; a failed but non-throwing reply
-                // leaves the result unchanged.
+                // A missing manager or no active network counts as offline. The ping below
+                // downgrades this to offline when it throws or its reply is not a success.
                 bool connected = connMgr != null && connMgr.ActiveNetworkInfo != null && connMgr.ActiveNetworkInfo.IsConnected;
 
                 // Ping.Send blocks the calling thread until it completes or times out, which here
-                // is the broadcast thread. It pings the host of the APIServer setting.
+                // is the UI thread, so the wait is kept to one second. It pings the host of the
+                // APIServer setting.
                 try
                 {
-                    Ping sender = new Ping();
-                    PingReply reply = sender.Send(new System.Uri(CalnoVex.UI.SettingsController.GetValue("APIServer")).Host);
+                    using Ping sender = new Ping();
+                    PingReply reply = sender.Send(new System.Uri(CalnoVex.UI.SettingsController.GetValue("APIServer")).Host, 1000);
+                    connected = connected && reply.Status == IPStatus.Success;
                 }
                 catch
                 {
@@ -315,7 +320,7 @@ namespace dradato.Screens
                 {
                     if (m_connectionIssueAlertDialog == null)
                     {
-                        m_connectionIssueAlertDialog = new AlertDialog.Builder(context, Android.Resource.Style.ThemeBlackNoTitleBarFullscreen);
+                        m_connectionIssueAlertDialog = new AlertDialog.Builder(context, Resource.Style.NoInternetDialogStyle);
 
                         View view = LayoutInflater.From(context).Inflate(Resource.Layout.NoInternetConnection, null);
                         m_connectionIssueAlertDialog.SetView(view);
@@ -953,10 +958,11 @@ namespace dradato.Screens
             foreach (string path in imagePaths)
             {
                 count++;
+                int imageNumber = count;
                 //loading each image
                 new Thread(new ThreadStart(delegate
                 {
-                    RunOnUiThread(() => m_mainProgressDialog.SetMessage($"Loading image {count} of {numberOfImgages}")
+                    RunOnUiThread(() => m_mainProgressDialog.SetMessage($"Loading image {imageNumber} of {numberOfImgages}")
                     );
                 })).Start();
 
@@ -986,7 +992,7 @@ namespace dradato.Screens
         {
             try
             {
-                Ping sender = new Ping();
+                using Ping sender = new Ping();
                 PingReply reply = sender.Send("www.google.com");
                 if (reply.Status == IPStatus.Success)
                 {

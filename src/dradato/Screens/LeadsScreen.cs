@@ -202,9 +202,9 @@ namespace dradato.Screens
         {
             GoogleAnalyticsService.TrackAppEvent(GoogleAnalyticsService.GoogleAnalyticsEventCategory.Leads, "Tap", "LeadDetails");
 
-            // The clicked position indexes leadList directly, which relies on the adapter showing
-            // leadList in the same order.
-            UserLead clickedLead = leadList[e.Position];
+            // The clicked position indexes the adapter, so the lead is the one its row shows even
+            // while a background fetch has already replaced leadList.
+            UserLead clickedLead = leadAdapter[e.Position];
             // The lead is passed to the detail screen as a JSON string extra, together with the
             // user id.
             string objectString = JsonConvert.SerializeObject(clickedLead);
@@ -314,7 +314,7 @@ namespace dradato.Screens
             GoogleAnalyticsService.TrackAppEvent(GoogleAnalyticsService.GoogleAnalyticsEventCategory.Leads, "Select", "TypeOfLeads");
 
             // The dialog cannot be cancelled, which blocks further taps while the tab's leads
-            // load. It is only dismissed on success, so a null result leaves it showing.
+            // load. It is dismissed on success and before a null result leaves the screen.
             ProgressDialog progress = new ProgressDialog(this);
             progress.SetMessage("Loading leads...");
             progress.SetCancelable(false);
@@ -390,6 +390,7 @@ namespace dradato.Screens
             {
                 if (leadList == null)
                 {
+                    progress.Dismiss();
                     Internetdropped(true);
                     return;
                 }

@@ -333,26 +333,29 @@ namespace dradato.Screens
         {
             base.OnSaveInstanceState(outState);
             outState.PutBoolean(KEY_IS_RESOLVING, m_isResolving);
-            // This stores m_isResolving under the should-resolve key as well, so after a restore
-            // OnCreate sets m_shouldResolve to the saved resolving flag.
-            outState.PutBoolean(KEY_SHOULD_RESOLVE, m_isResolving);
+            outState.PutBoolean(KEY_SHOULD_RESOLVE, m_shouldResolve);
         }
 
         #region handlers
         /// <summary>
-        /// Runs the Google account setup off the UI thread. The start shows m_mainProgressDialog,
-        /// but the continuation hides m_dialog.
+        /// Runs the Google account setup off the UI thread. The start shows m_dialog, and the
+        /// continuation hides it.
         /// </summary>
         private void SignInUsingGoogleAccount()
         {
-            m_mainProgressDialog.Show();
+            m_dialog.Show();
 
             Task.Factory.StartNew(() =>
             {
                 // The success event is tracked before the account is created or the presenter is
                 // called, so it is recorded even if those steps fail.
                 GoogleAnalyticsService.TrackAppEvent(GoogleAnalyticsService.GoogleAnalyticsEventCategory.Login, "Tap", "GoogleLogin-Succeed");
-                CreateNewPelverenUserFromEmail(m_accountname);
+                // An id of 0 means no account could be found or created, so the sign-in fails
+                // before the user is stored as logged in.
+                if (CreateNewPelverenUserFromEmail(m_accountname) == 0)
+                {
+                    throw new System.Net.WebException("No account could be found or created");
+                }
                 m_loginPresenter.GoogleLoginClick(m_accountname);
                 SubscribeToNotifications();
             }).ContinueWith(t =>
@@ -362,8 +365,13 @@ namespace dradato.Screens
                     m_dialog.Hide();
                 }
 
-                // Shown after the background work ends, whether or not it succeeded, since the
-                // task's outcome is not checked.
+                // Shown only when the background work succeeded; a failed step ends the sign-in
+                // with the same message as a failed Google connection.
+                if (t.IsFaulted)
+                {
+                    Toast.MakeText(this, "We were unable to log you in. Please try again later", ToastLength.Short).Show();
+                    return;
+                }
                 CreateAccountCreatedPopup();
             }, TaskScheduler.FromCurrentSynchronizationContext());
         }

@@ -1362,6 +1362,13 @@ namespace dradato.Screens
             // A new empty list is passed to the adapter rather than clearing the old one, which
             // LoadMoreSearchResults may still assign.
             m_adList = new List<AdvertResponse>();
+            // A tab switch or the spare results may have dropped the adapter, so a fresh one is
+            // bound to the list first, as InitialSearchForAdverts does.
+            if (m_listSearchAdapter == null)
+            {
+                m_listSearchAdapter = new SearchResultAdapter(this, m_adList, Resource.Color.primary_blue_22);
+                m_searchResultListView.Adapter = m_listSearchAdapter;
+            }
             m_listSearchAdapter.UpdateList(m_adList);
 
             if (m_endOfResultsReached)
@@ -1391,6 +1398,9 @@ namespace dradato.Screens
                 // Position 0 is the list header, so results start at position 1.
                 if (e.Position - 1 < 0)
                     return;
+                // The footer sits one past the last spare.
+                if (e.Position > m_spareSearchResults.Spares.Count)
+                    return;
                 i.PutExtra("isSpare", true);
                 i.PutExtra("spareId", m_spareSearchResults.Spares[e.Position - 1].SpareId);
                 i.PutExtra("loadedFromSearchScreen", true);
@@ -1418,17 +1428,15 @@ namespace dradato.Screens
             //note "Count" is the number of "TOTAL" rows for example, if it was 11 rows and a 3 column grid,
             //count would be 11
             double d1 = Convert.ToDouble((gridView.Adapter).Count);
-            //number of rows, rounded to the nearest whole number
-            int numberOfRows = Convert.ToInt32(Math.Round(d1 / numberOfColumns, MidpointRounding.AwayFromZero));
+            //number of rows, rounded up so a partly filled last row is counted
+            int numberOfRows = Convert.ToInt32(Math.Ceiling(d1 / numberOfColumns));
             //use the first item in the view to determine the height of all items
             //NOTE, this won't work if the items height is decided dynamically
             View listItem = gridView.Adapter.GetView(0, null, gridView);
             //This line is important to let the view group know where the available space is
             listItem.Measure(0, 0);
             // Height is one measured item plus VerticalSpacing, times the row count. For 9 items
-            // in 3 columns that is 3 rows. For 10 items, 10/3 = 3.33 rounds to 3 rows, so the last
-            // partial row gets no height. Rounding only goes up from x.5, for example 8/3 = 2.67
-            // gives 3 rows.
+            // in 3 columns that is 3 rows, and 7 items, 7/3 = 2.33, also take 3 rows.
             totalHeight = (listItem.MeasuredHeight + gridView.VerticalSpacing) * numberOfRows;
             ViewGroup.LayoutParams mParams = gridView.LayoutParameters;
             mParams.Height = totalHeight;
@@ -1452,9 +1460,8 @@ namespace dradato.Screens
 
             ViewGroup.LayoutParams parameters = listView.LayoutParameters;
             // Divider height is added once per gap between rows, which is Count - 1. With 4 items
-            // and 2px dividers that adds 6px. With an empty adapter it becomes -1 times the
-            // divider height, so the height goes negative.
-            parameters.Height = totalHeight + (listView.DividerHeight * (listView.Adapter.Count - 1));
+            // and 2px dividers that adds 6px. An empty adapter has no gap, so its height is 0.
+            parameters.Height = totalHeight + (listView.DividerHeight * Math.Max(0, listView.Adapter.Count - 1));
             listView.LayoutParameters = parameters;
             return listView;
         }
@@ -1476,9 +1483,9 @@ namespace dradato.Screens
                 return;
             }
 
-            // GetLocalVisibleRect returns false once no part of the card is on screen. In that
-            // case the quick navigation bar is hidden.
-            if (!m_selectedValuesCard.GetLocalVisibleRect(scrollBounds))
+            // GetLocalVisibleRect returns true while part of the card is on screen. In that case
+            // the quick navigation bar is hidden; once the card has scrolled off it is shown.
+            if (m_selectedValuesCard.GetLocalVisibleRect(scrollBounds))
             {
                 if (m_quickNavigationView.Visibility == ViewStates.Gone)
                 {
@@ -1567,6 +1574,14 @@ namespace dradato.Screens
                 }
             }).ContinueWith((t) =>
             {
+                // A failed page (a null response throws above) clears the busy flag and is
+                // reported as a dropped connection, as a failed initial search is.
+                if (t.IsFaulted)
+                {
+                    m_busyRetrievingSearchResults = false;
+                    Internetdropped(true);
+                    return;
+                }
                 m_loadMoreProgressBar.Visibility = ViewStates.Gone;
                 m_listSearchAdapter.UpdateList(m_adList);
 
@@ -1720,12 +1735,12 @@ namespace dradato.Screens
                 m_fabHeight = m_alertFab.Height;
 
                 // The FAB is placed so its bottom edge lines up with the bottom of the bar's first
-                // child. For example, a child height of 150 and a FAB height of 56 put the FAB at
-                // y = 94.
+                // child, counted from the bar's position. For example, a bar at y = 1700, a child
+                // height of 150 and a FAB height of 56 put the FAB at y = 1794.
                 m_bottomBarUserContentHeight = m_bottomBar.GetChildAt(0).Height;
 
                 // Set the Fab y co-ordinate to be a bit above the nav bar
-                m_alertFab.SetY(m_bottomBarUserContentHeight - m_fabHeight);
+                m_alertFab.SetY(m_bottomBarUserContentHeight + m_bottomBar.GetY() - m_fabHeight);
             }, TaskScheduler.FromCurrentSynchronizationContext());
         }
 
@@ -1828,9 +1843,10 @@ namespace dradato.Screens
                 m_showingSpareResults = false;
                 m_refineSearchPresenter.ClearAll();
                 ResetToOriginalView();
-                // The adapter is cleared, so the next search sees a null m_listSearchAdapter only
-                // after a tab switch. Otherwise it updates the existing one.
+                // The list's adapter and the field are both cleared, so the next search binds a
+                // fresh SearchResultAdapter to the list instead of updating a detached one.
                 m_searchResultListView.Adapter = null;
+                m_listSearchAdapter = null;
                 return;
             }
 
