@@ -17,28 +17,28 @@ namespace PelveRen.Data
         #region Private Properties
 
         private readonly string m_baseUrl;
-        private readonly Guid m_guid;
+        private readonly Guid m_apiKey;
         private readonly string m_version;
         private string m_controller;
-        private WebClient m_lazyClient;
+        private WebClient m_client;
 
         #endregion
 
         protected WebClientWrapperBase(string baseUrl, Guid apiKey, string version, string controller)
         {
             m_baseUrl = baseUrl.Trim('/');
-            m_guid = apiKey;
+            m_apiKey = apiKey;
             m_version = version;
             m_controller = controller;
 
             // One WebClient is shared by every Execute and Delete call on this instance; WebClient
             // does not allow overlapping requests on the same object.
-            m_lazyClient = new WebClient();
+            m_client = new WebClient();
         }
 
         protected WebClient Client()
         {
-            return m_lazyClient;
+            return m_client;
         }
 
         /// <summary>
@@ -58,7 +58,7 @@ namespace PelveRen.Data
             {
                 // A leading slash on the segment is removed to avoid "//", e.g. "/search" and
                 // "search" give the same URL. The API key travels in the path.
-                var target = string.Format("{0}/{1}/{2}/{3}/{4}", m_baseUrl, m_version, m_guid, m_controller, urlSegment.TrimStart('/'));
+                var target = string.Format("{0}/{1}/{2}/{3}/{4}", m_baseUrl, m_version, m_apiKey, m_controller, urlSegment.TrimStart('/'));
                 var result = Client().DownloadString(target);
                 // Only WebException is caught here, so malformed JSON from the server still throws
                 // to the caller.
@@ -84,7 +84,7 @@ namespace PelveRen.Data
             }
             try
             {
-                var target = string.Format("{0}/{1}/{2}/{3}/{4}", m_baseUrl, m_version, m_guid, m_controller, urlSegment.TrimStart('/'));
+                var target = string.Format("{0}/{1}/{2}/{3}/{4}", m_baseUrl, m_version, m_apiKey, m_controller, urlSegment.TrimStart('/'));
                 // The data argument is not sent; the request body is always empty.
                 var result = Client().UploadString(target, "DELETE", "");
                 return true;
@@ -110,7 +110,7 @@ namespace PelveRen.Data
             }
             // string.Join gives the same layout as the string.Format used elsewhere, with segment
             // slashes trimmed the same way.
-            var target = string.Join("/", m_baseUrl, m_version, m_guid, m_controller, urlSegment.TrimStart('/'));
+            var target = string.Join("/", m_baseUrl, m_version, m_apiKey, m_controller, urlSegment.TrimStart('/'));
             var req = System.Net.WebRequest.Create(target);
             req.Method = "POST";
             req.ContentType = "application/json";
@@ -170,7 +170,7 @@ namespace PelveRen.Data
         /// </summary>
         protected async System.Threading.Tasks.Task<T> PostAsync<T>(string urlSegment, string data)
         {
-            WebRequest webRequest = System.Net.WebRequest.Create(string.Format("{0}/{1}/{2}/{3}/{4}", m_baseUrl, m_version, m_guid, m_controller, urlSegment.TrimStart('/')));
+            WebRequest webRequest = System.Net.WebRequest.Create(string.Format("{0}/{1}/{2}/{3}/{4}", m_baseUrl, m_version, m_apiKey, m_controller, urlSegment.TrimStart('/')));
             webRequest.Method = "POST";
             webRequest.ContentType = "application/json";
             Stream reqStream = null;
