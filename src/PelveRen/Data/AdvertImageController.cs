@@ -66,8 +66,8 @@ namespace PelveRen.Data
             CreateImageRequest request = new CreateImageRequest();
             request.Image = byteArray;
             request.AdvertID = advertID;
-            string tr = JsonConvert.SerializeObject(request);
-            int response = Post<int>("CreateImage", tr);
+            string requestJson = JsonConvert.SerializeObject(request);
+            int response = Post<int>("CreateImage", requestJson);
           
             return response;
         }

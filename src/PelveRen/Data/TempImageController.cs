@@ -31,14 +31,14 @@ namespace PelveRen.Data
         /// </summary>
         public ImageResponse GetTempImageById(ImageRequest img)
         {
-            string strRes = JsonConvert.SerializeObject(img);
-            ImageResponse response = Post<ImageResponse>("GetTempImageById",strRes);
+            string requestJson = JsonConvert.SerializeObject(img);
+            ImageResponse response = Post<ImageResponse>("GetTempImageById",requestJson);
             return response;
         }
         public ImageResponse GetImageThumbnail(ImageRequest img)
         {
-            string strRes = JsonConvert.SerializeObject(img);
-            ImageResponse response = Post<ImageResponse>("GetImageThumbnail", strRes);
+            string requestJson = JsonConvert.SerializeObject(img);
+            ImageResponse response = Post<ImageResponse>("GetImageThumbnail", requestJson);
             return response;
         }
 
@@ -49,8 +49,8 @@ namespace PelveRen.Data
         {
             CreateImageRequest request = new CreateImageRequest();
             request.Image = byteArray;
-            string tr = JsonConvert.SerializeObject(request);
-            int response = Post<int>("CreateTempImageNoResize", tr);
+            string requestJson = JsonConvert.SerializeObject(request);
+            int response = Post<int>("CreateTempImageNoResize", requestJson);
           
             return response;
         }
@@ -62,8 +62,8 @@ namespace PelveRen.Data
         /// </summary>
         public void DeleteImage(int imageid)
         {
-            string tr = JsonConvert.SerializeObject(imageid);
-            bool response = Delete("DeleteImage/" + imageid.ToString(CultureInfo.InvariantCulture), tr);
+            string requestJson = JsonConvert.SerializeObject(imageid);
+            bool response = Delete("DeleteImage/" + imageid.ToString(CultureInfo.InvariantCulture), requestJson);
         }
     }
 
