@@ -22,16 +22,14 @@ namespace PelveRen.Data
         #endregion
         public AdvertSearchResponse SearchAdverts(SearchFilterRequest request)
         {
-            AdvertSearchResponse response = Post<AdvertSearchResponse>("SearchAdverts", JsonConvert.SerializeObject(request));
-            return response;
+            return Post<AdvertSearchResponse>("SearchAdverts", JsonConvert.SerializeObject(request));
         }
 
         public AdvertResponse GetAdvert(int advertId, bool track = true)
         {
             // InvariantCulture keeps the ID free of locale digit grouping, and bool.ToString()
             // gives "True" or "False" in the path.
-            AdvertResponse response = Execute<AdvertResponse>("GetAdvert/" + advertId.ToString(CultureInfo.InvariantCulture) + "/" + track.ToString());
-            return response;
+            return Execute<AdvertResponse>("GetAdvert/" + advertId.ToString(CultureInfo.InvariantCulture) + "/" + track.ToString());
         }
 
         /// <summary>
@@ -39,20 +37,17 @@ namespace PelveRen.Data
         /// </summary>
         public CreateAdvertResponse PlaceAdvert(PlaceAdvertRequest model)
         {
-            CreateAdvertResponse response = Post<CreateAdvertResponse>("CreateAdvert", JsonConvert.SerializeObject(model));
-            return response;
+            return Post<CreateAdvertResponse>("CreateAdvert", JsonConvert.SerializeObject(model));
         }
 
 
         public AdvertAggregationResponse GetAggregations(AdvertAggregationRequest data)
         {
-            AdvertAggregationResponse response = Post<AdvertAggregationResponse>("AggregationModels", JsonConvert.SerializeObject(data));
-            return response;
+            return Post<AdvertAggregationResponse>("AggregationModels", JsonConvert.SerializeObject(data));
         }
         public AdvertModerationResponse GetModerationAdverts(AdvertModerationRequest request)
         {
-            AdvertModerationResponse response = Post<AdvertModerationResponse>("GetModerationAdverts", JsonConvert.SerializeObject(request));
-            return response;
+            return Post<AdvertModerationResponse>("GetModerationAdverts", JsonConvert.SerializeObject(request));
         }
         /// <summary>
         /// The id goes into the path without escaping, so characters like '/' would change the

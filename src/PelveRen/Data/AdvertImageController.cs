@@ -40,9 +40,7 @@ namespace PelveRen.Data
                 NoImage = null
             };
             
-            ImageResponse response = await PostAsync<ImageResponse>("GetAdvertImageById", JsonConvert.SerializeObject(request));
-
-            return response;
+            return await PostAsync<ImageResponse>("GetAdvertImageById", JsonConvert.SerializeObject(request));
         }
 
         /// <summary>
@@ -67,9 +65,7 @@ namespace PelveRen.Data
             request.Image = byteArray;
             request.AdvertID = advertID;
             string requestJson = JsonConvert.SerializeObject(request);
-            int response = Post<int>("CreateImage", requestJson);
-          
-            return response;
+            return Post<int>("CreateImage", requestJson);
         }
     }
 

@@ -47,8 +47,7 @@ namespace PelveRen.Data
             });
 
 
-            List<string> response = Post<List<string>>("Autocomplete", requestJSON);
-            return response;
+            return Post<List<string>>("Autocomplete", requestJSON);
         }
         #endregion
 

@@ -26,14 +26,12 @@ namespace PelveRen.Data
         /// </summary>
         public List<CityResponse> GetCitiesByRegionId(int regionId)
         {
-            List<CityResponse> response = Execute<List<CityResponse>>("GetCitiesByRegionId/" + regionId.ToString(CultureInfo.InvariantCulture));
-            return response;
+            return Execute<List<CityResponse>>("GetCitiesByRegionId/" + regionId.ToString(CultureInfo.InvariantCulture));
         }
 
         public CityResponse GetCityById(int cityId)
         {
-            CityResponse response = Execute<CityResponse>("GetCityById/" + cityId.ToString(CultureInfo.InvariantCulture));
-            return response;
+            return Execute<CityResponse>("GetCityById/" + cityId.ToString(CultureInfo.InvariantCulture));
         }
     }
 }

@@ -23,8 +23,7 @@ namespace PelveRen.Data
 
         public LeadResult SubmitLead(VehicleShowroomLead lead)
         {
-            LeadResult response = Post<LeadResult>("SubmitVehicleShowroomLead", JsonConvert.SerializeObject(lead));
-            return response;
+            return Post<LeadResult>("SubmitVehicleShowroomLead", JsonConvert.SerializeObject(lead));
         }
 
         /// <summary>
@@ -41,16 +40,14 @@ namespace PelveRen.Data
         /// </summary>
         public List<UserLead> GetUserLeads(GetUserLeadsRequest leadRequest)
         {
-            List<UserLead> responses = Post<List<UserLead>>("ListUserLeads", JsonConvert.SerializeObject(leadRequest));
-            return responses;
+            return Post<List<UserLead>>("ListUserLeads", JsonConvert.SerializeObject(leadRequest));
         }
 
         public UserLeadDetail GetLead(UserLeadDetailRequest leadRequest)
         {
             // GetLead and SetContactedDealer take the same request type but call different
             // actions.
-            UserLeadDetail response = Post<UserLeadDetail>("PostGetUserLeadDetail",JsonConvert.SerializeObject(leadRequest));
-            return response;
+            return Post<UserLeadDetail>("PostGetUserLeadDetail",JsonConvert.SerializeObject(leadRequest));
         }
 
         public bool SetContactedDealer(UserLeadDetailRequest request)

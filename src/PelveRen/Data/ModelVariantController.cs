@@ -27,14 +27,12 @@ namespace PelveRen.Data
         /// </summary>
         public ModelVariantAggregationResponse GetModelVariantsAggregated(ModelVariantAggregationRequest request)
         {
-            ModelVariantAggregationResponse response = Post<ModelVariantAggregationResponse>("GetModelVariantsAggregated", JsonConvert.SerializeObject(request));
-            return response;
+            return Post<ModelVariantAggregationResponse>("GetModelVariantsAggregated", JsonConvert.SerializeObject(request));
         }
 
         public List<ModelVariantResponse> FilterModelVariants(ModelVariantSearchRequest request)
         {
-            List<ModelVariantResponse> response = Post<List<ModelVariantResponse>>("PostGetModelVariants", JsonConvert.SerializeObject(request));
-            return response;
+            return Post<List<ModelVariantResponse>>("PostGetModelVariants", JsonConvert.SerializeObject(request));
         }
 
         /// <summary>
@@ -42,8 +40,7 @@ namespace PelveRen.Data
         /// </summary>
         public DealerAdvert GetModelVariantsFromMMCode(AdvertIDRequest request)
         {
-            DealerAdvert response = Post<DealerAdvert>("PostGetModelVariantsFromMMCode", JsonConvert.SerializeObject(request));
-            return response;
+            return Post<DealerAdvert>("PostGetModelVariantsFromMMCode", JsonConvert.SerializeObject(request));
         }
     }
 

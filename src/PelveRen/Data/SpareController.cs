@@ -22,14 +22,12 @@ namespace PelveRen.Data
 
         public SpareResponse GetSpare(int spareId)
         {
-            SpareResponse response = Execute<SpareResponse>("GetSpare/" + spareId.ToString(CultureInfo.InvariantCulture));
-            return response;
+            return Execute<SpareResponse>("GetSpare/" + spareId.ToString(CultureInfo.InvariantCulture));
         }
 
         public SpareSearchResponse Search(SpareFilterRequest request)
         {
-            SpareSearchResponse response = Post<SpareSearchResponse>("Search", JsonConvert.SerializeObject(request));
-            return response;
+            return Post<SpareSearchResponse>("Search", JsonConvert.SerializeObject(request));
         }
 
 
@@ -39,8 +37,7 @@ namespace PelveRen.Data
         /// </summary>
         public AdvertAggregationResponse GetAggregations(SpareAggregationRequest data)
         {
-            AdvertAggregationResponse response = Post<AdvertAggregationResponse>("AggregationModels", JsonConvert.SerializeObject(data));
-            return response;
+            return Post<AdvertAggregationResponse>("AggregationModels", JsonConvert.SerializeObject(data));
         }
     }
 }

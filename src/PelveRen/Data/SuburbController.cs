@@ -21,8 +21,7 @@ namespace PelveRen.Data
         #endregion
         public List<SuburbResponse> GetSuburbsByCityId(int cityId)
         {
-            List<SuburbResponse> response = Execute<List<SuburbResponse>>("GetSuburbsByCityId/" + cityId.ToString(CultureInfo.InvariantCulture));
-            return response;
+            return Execute<List<SuburbResponse>>("GetSuburbsByCityId/" + cityId.ToString(CultureInfo.InvariantCulture));
         }
     }
 }

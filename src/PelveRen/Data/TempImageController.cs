@@ -32,14 +32,12 @@ namespace PelveRen.Data
         public ImageResponse GetTempImageById(ImageRequest img)
         {
             string requestJson = JsonConvert.SerializeObject(img);
-            ImageResponse response = Post<ImageResponse>("GetTempImageById",requestJson);
-            return response;
+            return Post<ImageResponse>("GetTempImageById",requestJson);
         }
         public ImageResponse GetImageThumbnail(ImageRequest img)
         {
             string requestJson = JsonConvert.SerializeObject(img);
-            ImageResponse response = Post<ImageResponse>("GetImageThumbnail", requestJson);
-            return response;
+            return Post<ImageResponse>("GetImageThumbnail", requestJson);
         }
 
         /// <summary>
@@ -50,9 +48,7 @@ namespace PelveRen.Data
             CreateImageRequest request = new CreateImageRequest();
             request.Image = byteArray;
             string requestJson = JsonConvert.SerializeObject(request);
-            int response = Post<int>("CreateTempImageNoResize", requestJson);
-          
-            return response;
+            return Post<int>("CreateTempImageNoResize", requestJson);
         }
 
 
@@ -63,7 +59,7 @@ namespace PelveRen.Data
         public void DeleteImage(int imageid)
         {
             string requestJson = JsonConvert.SerializeObject(imageid);
-            bool response = Delete("DeleteImage/" + imageid.ToString(CultureInfo.InvariantCulture), requestJson);
+            Delete("DeleteImage/" + imageid.ToString(CultureInfo.InvariantCulture), requestJson);
         }
     }
 

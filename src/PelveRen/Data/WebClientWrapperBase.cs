@@ -86,7 +86,7 @@ namespace PelveRen.Data
             {
                 var target = string.Format("{0}/{1}/{2}/{3}/{4}", m_baseUrl, m_version, m_apiKey, m_controller, urlSegment.TrimStart('/'));
                 // The data argument is not sent; the request body is always empty.
-                var result = Client().UploadString(target, "DELETE", "");
+                Client().UploadString(target, "DELETE", "");
                 return true;
             }
             catch (WebException webException)
