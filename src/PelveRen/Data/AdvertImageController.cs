@@ -40,9 +40,7 @@ namespace PelveRen.Data
                 NoImage = null
             };
             
-            ImageResponse response = await PostAsync<ImageResponse>("GetAdvertImageById", JsonConvert.SerializeObject(request));
-
-            return response;
+            return await PostAsync<ImageResponse>("GetAdvertImageById", JsonConvert.SerializeObject(request));
         }
 
         /// <summary>
@@ -66,10 +64,8 @@ namespace PelveRen.Data
             CreateImageRequest request = new CreateImageRequest();
             request.Image = byteArray;
             request.AdvertID = advertID;
-            string tr = JsonConvert.SerializeObject(request);
-            int response = Post<int>("CreateImage", tr);
-          
-            return response;
+            string requestJson = JsonConvert.SerializeObject(request);
+            return Post<int>("CreateImage", requestJson);
         }
     }
 

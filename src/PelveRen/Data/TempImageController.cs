@@ -31,15 +31,13 @@ namespace PelveRen.Data
         /// </summary>
         public ImageResponse GetTempImageById(ImageRequest img)
         {
-            string strRes = JsonConvert.SerializeObject(img);
-            ImageResponse response = Post<ImageResponse>("GetTempImageById",strRes);
-            return response;
+            string requestJson = JsonConvert.SerializeObject(img);
+            return Post<ImageResponse>("GetTempImageById",requestJson);
         }
         public ImageResponse GetImageThumbnail(ImageRequest img)
         {
-            string strRes = JsonConvert.SerializeObject(img);
-            ImageResponse response = Post<ImageResponse>("GetImageThumbnail", strRes);
-            return response;
+            string requestJson = JsonConvert.SerializeObject(img);
+            return Post<ImageResponse>("GetImageThumbnail", requestJson);
         }
 
         /// <summary>
@@ -49,10 +47,8 @@ namespace PelveRen.Data
         {
             CreateImageRequest request = new CreateImageRequest();
             request.Image = byteArray;
-            string tr = JsonConvert.SerializeObject(request);
-            int response = Post<int>("CreateTempImageNoResize", tr);
-          
-            return response;
+            string requestJson = JsonConvert.SerializeObject(request);
+            return Post<int>("CreateTempImageNoResize", requestJson);
         }
 
 
@@ -62,8 +58,8 @@ namespace PelveRen.Data
         /// </summary>
         public void DeleteImage(int imageid)
         {
-            string tr = JsonConvert.SerializeObject(imageid);
-            bool response = Delete("DeleteImage/" + imageid.ToString(CultureInfo.InvariantCulture), tr);
+            string requestJson = JsonConvert.SerializeObject(imageid);
+            Delete("DeleteImage/" + imageid.ToString(CultureInfo.InvariantCulture), requestJson);
         }
     }
 
