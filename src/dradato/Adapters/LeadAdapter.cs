@@ -103,7 +103,7 @@ namespace dradato.Adapters
             {
                 // Rows are recycled, so every text, colour, visibility and image below must be set
                 // on each call. Anything left unset would keep another lead's values.
-                view = ((Android.App.Activity)m_context).LayoutInflater.Inflate(Resource.Layout.LeadListItem, null);
+                view = m_context.LayoutInflater.Inflate(Resource.Layout.LeadListItem, null);
             }
 
             //Get child elements from the generated view

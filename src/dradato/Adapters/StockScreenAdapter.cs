@@ -118,7 +118,7 @@ namespace dradato.Adapters
 
             if (view == null)
             {
-                view = ((Android.App.Activity)m_context).LayoutInflater.Inflate(Resource.Layout.MyAdsListItem, null);
+                view = m_context.LayoutInflater.Inflate(Resource.Layout.MyAdsListItem, null);
             }
 
             var titleClickLayout = view.FindViewById<LinearLayout>(Resource.Id.myStockItemTitleClickableLayot);
