@@ -141,8 +141,7 @@ namespace dradato.Adapters
             txtLeadType.Text = model;
 
             //Determine the time elapsed since the lead has been received
-            string timeString = Utilities.LeadElapsedTime(item.CreateDate);
-            txtTimeElapsed.Text = timeString;
+            txtTimeElapsed.Text = Utilities.LeadElapsedTime(item.CreateDate);
 
             //Determine if the lead has been contacted and color correctly
             bool contacted = false;
