@@ -118,10 +118,10 @@ namespace dradato.Adapters
             string driveTrain = item.DriveTrain;
             int frequencyId = item.FrequencyID;
             string region = item.Region;
-            // Despite its name, this flag stays true only when no filter was shown. Each filter
+            // This flag stays true only when no filter was shown. Each filter
             // branch below sets it to false, and when it is still true the row falls back to "All
             // Cars" or "All Bikes".
-            bool containsData = true; //Flag as to whether the provided subscription object contains details or should just display common advert details
+            bool noFilterShown = true; //Flag as to whether the provided subscription object contains details or should just display common advert details
             #endregion
 
             var view = convertView;
@@ -174,7 +174,7 @@ namespace dradato.Adapters
             {
                 view.FindViewById<TextView>(Resource.Id.alertsMakeModel).Text = make + " " + model + " " + modelVariantGroup;
                 view.FindViewById<TextView>(Resource.Id.alertsMakeModel).Visibility = ViewStates.Visible;
-                containsData = false;
+                noFilterShown = false;
             }
 
             // With both years at -1 no year text is shown. For example, yearFrom 2010 with yearTo
@@ -183,19 +183,19 @@ namespace dradato.Adapters
             {
                 view.FindViewById<TextView>(Resource.Id.alertsYearRange).Text = yearFrom + " - " + yearTo;
                 view.FindViewById<TextView>(Resource.Id.alertsYearRange).Visibility = ViewStates.Visible;
-                containsData = false;
+                noFilterShown = false;
             }
             else if (yearFrom != -1 && yearTo == -1)
             {
                 view.FindViewById<TextView>(Resource.Id.alertsYearRange).Text = ">" + yearFrom;
                 view.FindViewById<TextView>(Resource.Id.alertsYearRange).Visibility = ViewStates.Visible;
-                containsData = false;
+                noFilterShown = false;
             }
             else if (yearFrom == -1 && yearTo != -1)
             {
                 view.FindViewById<TextView>(Resource.Id.alertsYearRange).Text = "<" + yearTo;
                 view.FindViewById<TextView>(Resource.Id.alertsYearRange).Visibility = ViewStates.Visible;
-                containsData = false;
+                noFilterShown = false;
             }
 
             // With mileageFrom 0 and mileageTo int.MaxValue no mileage is shown. For example, 0
@@ -204,19 +204,19 @@ namespace dradato.Adapters
             {
                 view.FindViewById<TextView>(Resource.Id.alertsMileage).Text = mileageFrom + " km - " + mileageTo + " km";
                 view.FindViewById<TextView>(Resource.Id.alertsMileage).Visibility = ViewStates.Visible;
-                containsData = false;
+                noFilterShown = false;
             }
             else if (mileageFrom != 0 && mileageTo == int.MaxValue)
             {
                 view.FindViewById<TextView>(Resource.Id.alertsMileage).Text = ">" + mileageFrom + " km";
                 view.FindViewById<TextView>(Resource.Id.alertsMileage).Visibility = ViewStates.Visible;
-                containsData = false;
+                noFilterShown = false;
             }
             else if (mileageFrom == 0 && mileageTo != int.MaxValue)
             {
                 view.FindViewById<TextView>(Resource.Id.alertsMileage).Text = "<" + mileageTo + " km";
                 view.FindViewById<TextView>(Resource.Id.alertsMileage).Visibility = ViewStates.Visible;
-                containsData = false;
+                noFilterShown = false;
             }
 
             //Price range
@@ -224,19 +224,19 @@ namespace dradato.Adapters
             {
                 view.FindViewById<TextView>(Resource.Id.alertPriceRange).Text = "R " + priceFrom + " - R " + priceTo;
                 view.FindViewById<TextView>(Resource.Id.alertPriceRange).Visibility = ViewStates.Visible;
-                containsData = false;
+                noFilterShown = false;
             }
             else if (priceFrom != 0 && priceTo == int.MaxValue)
             {
                 view.FindViewById<TextView>(Resource.Id.alertPriceRange).Text = "R " + priceFrom + " and up ";
                 view.FindViewById<TextView>(Resource.Id.alertPriceRange).Visibility = ViewStates.Visible;
-                containsData = false;
+                noFilterShown = false;
             }
             else if (priceFrom == 0 && priceTo != int.MaxValue)
             {
                 view.FindViewById<TextView>(Resource.Id.alertPriceRange).Text = " under R " + priceTo;
                 view.FindViewById<TextView>(Resource.Id.alertPriceRange).Visibility = ViewStates.Visible;
-                containsData = false;
+                noFilterShown = false;
             }
 
             //Other filters
@@ -244,37 +244,37 @@ namespace dradato.Adapters
             {
                 view.FindViewById<TextView>(Resource.Id.alertsBodyType).Text = bodyType;
                 view.FindViewById<TextView>(Resource.Id.alertsBodyType).Visibility = ViewStates.Visible;
-                containsData = false;
+                noFilterShown = false;
             }
             if (!string.IsNullOrEmpty(colors))
             {
                 view.FindViewById<TextView>(Resource.Id.alertsColor).Text = colors;
                 view.FindViewById<TextView>(Resource.Id.alertsColor).Visibility = ViewStates.Visible;
-                containsData = false;
+                noFilterShown = false;
             }
             if (!string.IsNullOrEmpty(fuel))
             {
                 view.FindViewById<TextView>(Resource.Id.alertsFuel).Text = fuel;
                 view.FindViewById<TextView>(Resource.Id.alertsFuel).Visibility = ViewStates.Visible;
-                containsData = false;
+                noFilterShown = false;
             }
             if (!string.IsNullOrEmpty(transmission))
             {
                 view.FindViewById<TextView>(Resource.Id.alertsTransmission).Text = transmission;
                 view.FindViewById<TextView>(Resource.Id.alertsTransmission).Visibility = ViewStates.Visible;
-                containsData = false;
+                noFilterShown = false;
             }
             if (!string.IsNullOrEmpty(driveTrain))
             {
                 view.FindViewById<TextView>(Resource.Id.alertsDriveTrain).Text = driveTrain;
                 view.FindViewById<TextView>(Resource.Id.alertsDriveTrain).Visibility = ViewStates.Visible;
-                containsData = false;
+                noFilterShown = false;
             }
             if (!string.IsNullOrEmpty(region))
             {
                 view.FindViewById<TextView>(Resource.Id.alertsRegion).Text = region;
                 view.FindViewById<TextView>(Resource.Id.alertsRegion).Visibility = ViewStates.Visible;
-                containsData = false;
+                noFilterShown = false;
             }
 
             //Display the frequency
@@ -292,7 +292,7 @@ namespace dradato.Adapters
             }
 
             //Display All cars or All bikes if there is no extra information to display
-            if (containsData)
+            if (noFilterShown)
             {
                 // The "All ..." text reuses the make and model field, which is free here because
                 // an empty make leaves that field unset.
