@@ -122,19 +122,19 @@ namespace dradato.Adapters
             }
 
             var titleClickLayout = view.FindViewById<LinearLayout>(Resource.Id.myStockItemTitleClickableLayot);
-            var isSelected = view.FindViewById<View>(Resource.Id.isSelectedStatus);
+            var selectionStrip = view.FindViewById<View>(Resource.Id.isSelectedStatus);
 
             if (m_stockScreen.m_selectedStockItems != null && m_stockScreen.m_selectedStockItems[position])
             {
                 // The selection strip width is set in pixels, 50 when selected and 20 when not. It
                 // is set on every call because rows are recycled.
-                isSelected.LayoutParameters.Width = 50;
+                selectionStrip.LayoutParameters.Width = 50;
                 view.SetBackgroundColor(AndroidUtilities.GetColor(m_context, Resource.Color.darker_grey));
 
             }
             else
             {
-                isSelected.LayoutParameters.Width = 20;
+                selectionStrip.LayoutParameters.Width = 20;
                 view.SetBackgroundColor(AndroidUtilities.GetColor(m_context, Resource.Color.lightest_grey));
             }
 
@@ -161,7 +161,7 @@ namespace dradato.Adapters
                 view.FindViewById<TextView>(Resource.Id.advertNotPostedText).Text = "Advert not posted";
                 view.FindViewById<TextView>(Resource.Id.advertNotPostedText).SetTextColor(AndroidUtilities.GetColor(m_context, Resource.Color.blue));
 
-                isSelected.SetBackgroundColor(AndroidUtilities.GetColor(m_context, Resource.Color.lightest_blue));
+                selectionStrip.SetBackgroundColor(AndroidUtilities.GetColor(m_context, Resource.Color.lightest_blue));
                 view.FindViewById<ImageView>(Resource.Id.stockItemEyeStatusIcon).Visibility = ViewStates.Gone;
                 return view;
             }
@@ -238,18 +238,18 @@ namespace dradato.Adapters
             ImageView imgEyeIcon = view.FindViewById<ImageView>(Resource.Id.stockItemEyeStatusIcon);
             // The selection strip's colour also shows whether the advert is active. Light blue
             // means active and medium blue means inactive.
-            View progressStatus = view.FindViewById<View>(Resource.Id.isSelectedStatus);
+            View selectionStrip = view.FindViewById<View>(Resource.Id.isSelectedStatus);
             imgEyeIcon.Visibility = ViewStates.Visible;
 
             if (dealerAdvert.IsActive)
             {
                 imgEyeIcon.SetImageResource(Resource.Drawable.eye_open_transparent);
-                progressStatus.SetBackgroundColor(AndroidUtilities.GetColor(m_context, Resource.Color.light_blue));
+                selectionStrip.SetBackgroundColor(AndroidUtilities.GetColor(m_context, Resource.Color.light_blue));
             }
             else
             {
                 imgEyeIcon.SetImageResource(Resource.Drawable.eye_closed_darker_blue);
-                progressStatus.SetBackgroundColor(AndroidUtilities.GetColor(m_context, Resource.Color.medium_blue));
+                selectionStrip.SetBackgroundColor(AndroidUtilities.GetColor(m_context, Resource.Color.medium_blue));
             }
         }
         #endregion
