@@ -126,19 +126,19 @@ namespace dradato.Adapters
 
             //Build the vehicle make and model string
             txtCar.Text = item.Make + " " + item.Model;
-            string model = "";
+            string variantAndYear = "";
             if (!string.IsNullOrEmpty(item.ModelVariant))
             {
-                model = item.ModelVariant + " ";
+                variantAndYear = item.ModelVariant + " ";
             }
             // Year is compared as the string "-1", which is the marker for no year. A null Year
             // would throw here.
             if (!(item.Year.Equals("-1")))
             {
-                model += item.Year;
+                variantAndYear += item.Year;
             }
 
-            txtLeadType.Text = model;
+            txtLeadType.Text = variantAndYear;
 
             //Determine the time elapsed since the lead has been received
             txtTimeElapsed.Text = Utilities.LeadElapsedTime(item.CreateDate);
@@ -154,19 +154,19 @@ namespace dradato.Adapters
 
             if (contacted)
             {
-                Color c = AndroidUtilities.GetColor(m_context, Resource.Color.white);
-                txtName.SetTextColor(c);
-                txtCar.SetTextColor(c);
-                txtLeadType.SetTextColor(c);
-                txtTimeElapsed.SetTextColor(c);
+                Color textColor = AndroidUtilities.GetColor(m_context, Resource.Color.white);
+                txtName.SetTextColor(textColor);
+                txtCar.SetTextColor(textColor);
+                txtLeadType.SetTextColor(textColor);
+                txtTimeElapsed.SetTextColor(textColor);
             }
             else
             {
-                Color c = AndroidUtilities.GetColor(m_context, Resource.Color.dark_background);
-                txtName.SetTextColor(c);
-                txtCar.SetTextColor(c);
-                txtLeadType.SetTextColor(c);
-                txtTimeElapsed.SetTextColor(c);
+                Color textColor = AndroidUtilities.GetColor(m_context, Resource.Color.dark_background);
+                txtName.SetTextColor(textColor);
+                txtCar.SetTextColor(textColor);
+                txtLeadType.SetTextColor(textColor);
+                txtTimeElapsed.SetTextColor(textColor);
             }
 
             //Hide the lead status image if the user is not a dealer or continue and colour correctly
