@@ -179,42 +179,41 @@ namespace beldaza
             m_listItems = new List<ListItem>();
             m_listItems.Add(new ListItem(0, "Any"));
 
-            int FromMileage = ToMilage;
-            if (FromMileage > 10000)
+            if (ToMilage > 10000)
             {
                 m_listItems.Add(new ListItem(10000, "10k km"));
             }
-            if (FromMileage > 20000)
+            if (ToMilage > 20000)
             {
                 m_listItems.Add(new ListItem(20000, "20k km"));
             }
-            if (FromMileage > 30000)
+            if (ToMilage > 30000)
             {
                 m_listItems.Add(new ListItem(30000, "30k km"));
             }
-            if (FromMileage > 50000)
+            if (ToMilage > 50000)
             {
                 m_listItems.Add(new ListItem(50000, "50k km"));
             }
-            if (FromMileage > 70000)
+            if (ToMilage > 70000)
             {
                 m_listItems.Add(new ListItem(70000, "70k km"));
             }
-            if (FromMileage > 100000)
+            if (ToMilage > 100000)
             {
                 m_listItems.Add(new ListItem(100000, "100k km"));
             }
-            if (FromMileage > 150000)
+            if (ToMilage > 150000)
             {
                 m_listItems.Add(new ListItem(150000, "150k km"));
             }
-            if (FromMileage > 200000)
+            if (ToMilage > 200000)
             {
                 m_listItems.Add(new ListItem(200000, "200k km"));
             }
             // An int can never exceed int.MaxValue, so this branch never runs and "200k km+" never
             // appears in the from list.
-            if (FromMileage > int.MaxValue)
+            if (ToMilage > int.MaxValue)
             {
                 m_listItems.Add(new ListItem(int.MaxValue, "200k km+"));
             }
@@ -228,42 +227,41 @@ namespace beldaza
             // "Any" carries int.MaxValue, so choosing it sets no upper limit.
             m_listItems.Add(new ListItem(int.MaxValue, "Any"));
 
-            int ToMileage = FromMilage;
-            if (ToMileage < 10000)
+            if (FromMilage < 10000)
             {
                 m_listItems.Add(new ListItem(10000, "10k km"));
             }
-            if (ToMileage < 20000)
+            if (FromMilage < 20000)
             {
                 m_listItems.Add(new ListItem(20000, "20k km"));
             }
-            if (ToMileage < 30000)
+            if (FromMilage < 30000)
             {
                 m_listItems.Add(new ListItem(30000, "30k km"));
             }
-            if (ToMileage < 50000)
+            if (FromMilage < 50000)
             {
                 m_listItems.Add(new ListItem(50000, "50k km"));
             }
-            if (ToMileage < 70000)
+            if (FromMilage < 70000)
             {
                 m_listItems.Add(new ListItem(70000, "70k km"));
             }
-            if (ToMileage < 100000)
+            if (FromMilage < 100000)
             {
                 m_listItems.Add(new ListItem(100000, "100k km"));
             }
-            if (ToMileage < 150000)
+            if (FromMilage < 150000)
             {
                 m_listItems.Add(new ListItem(150000, "150k km"));
             }
-            if (ToMileage < 200000)
+            if (FromMilage < 200000)
             {
                 m_listItems.Add(new ListItem(200000, "200k km"));
             }
             // True for every input except int.MaxValue, so "200k km+" appears unless the from
             // value is already at the top.
-            if (ToMileage < int.MaxValue)
+            if (FromMilage < int.MaxValue)
             {
                 m_listItems.Add(new ListItem(int.MaxValue, "200k km+"));
             }
@@ -280,73 +278,72 @@ namespace beldaza
             m_listItems = new List<ListItem>();
             m_listItems.Add(new ListItem(0, "Any"));
 
-            int FromPrice = ToPrice;
-            if (FromPrice > 10000)
+            if (ToPrice > 10000)
             {
                 m_listItems.Add(new ListItem(10000, "R10k"));
             }
-            if (FromPrice > 20000)
+            if (ToPrice > 20000)
             {
                 m_listItems.Add(new ListItem(20000, "R20k"));
             }
-            if (FromPrice > 50000)
+            if (ToPrice > 50000)
             {
                 m_listItems.Add(new ListItem(50000, "R50k"));
             }
-            if (FromPrice > 75000)
+            if (ToPrice > 75000)
             {
                 m_listItems.Add(new ListItem(75000, "R75k"));
             }
-            if (FromPrice > 100000)
+            if (ToPrice > 100000)
             {
                 m_listItems.Add(new ListItem(100000, "R100k"));
             }
-            if (FromPrice > 150000)
+            if (ToPrice > 150000)
             {
                 m_listItems.Add(new ListItem(150000, "R150k"));
             }
-            if (FromPrice > 200000)
+            if (ToPrice > 200000)
             {
                 m_listItems.Add(new ListItem(200000, "R200k"));
             }
-            if (FromPrice > 250000)
+            if (ToPrice > 250000)
             {
                 m_listItems.Add(new ListItem(250000, "R250k"));
             }
-            if (FromPrice > 300000)
+            if (ToPrice > 300000)
             {
                 m_listItems.Add(new ListItem(300000, "R300k"));
             }
-            if (FromPrice > 350000)
+            if (ToPrice > 350000)
             {
                 m_listItems.Add(new ListItem(350000, "R350k"));
             }
-            if (FromPrice > 400000)
+            if (ToPrice > 400000)
             {
                 m_listItems.Add(new ListItem(400000, "R400k"));
             }
-            if (FromPrice > 450000)
+            if (ToPrice > 450000)
             {
                 m_listItems.Add(new ListItem(450000, "R450k"));
             }
-            if (FromPrice > 500000)
+            if (ToPrice > 500000)
             {
                 m_listItems.Add(new ListItem(500000, "R500k"));
             }
-            if (FromPrice > 750000)
+            if (ToPrice > 750000)
             {
                 m_listItems.Add(new ListItem(750000, "R750k"));
             }
-            if (FromPrice > 1000000)
+            if (ToPrice > 1000000)
             {
                 m_listItems.Add(new ListItem(1000000, "R1m"));
             }
-            if (FromPrice > 1500000)
+            if (ToPrice > 1500000)
             {
                 m_listItems.Add(new ListItem(1500000, "R1.5m"));
             }
             // An int can never exceed int.MaxValue, so "R2m+" never appears in the from list.
-            if (FromPrice > int.MaxValue)
+            if (ToPrice > int.MaxValue)
             {
                 m_listItems.Add(new ListItem(int.MaxValue, "R2m+"));
             }
@@ -363,72 +360,71 @@ namespace beldaza
             m_listItems = new List<ListItem>();
             m_listItems.Add(new ListItem(int.MaxValue, "Any"));
 
-            int ToPrice = FromPrice;
-            if (ToPrice < 10000)
+            if (FromPrice < 10000)
             {
                 m_listItems.Add(new ListItem(10000, "R10k"));
             }
-            if (ToPrice < 20000)
+            if (FromPrice < 20000)
             {
                 m_listItems.Add(new ListItem(20000, "R20k"));
             }
-            if (ToPrice < 50000)
+            if (FromPrice < 50000)
             {
                 m_listItems.Add(new ListItem(50000, "R50k"));
             }
-            if (ToPrice < 75000)
+            if (FromPrice < 75000)
             {
                 m_listItems.Add(new ListItem(75000, "R75k"));
             }
-            if (ToPrice < 100000)
+            if (FromPrice < 100000)
             {
                 m_listItems.Add(new ListItem(100000, "R100k"));
             }
-            if (ToPrice < 150000)
+            if (FromPrice < 150000)
             {
                 m_listItems.Add(new ListItem(150000, "R150k"));
             }
-            if (ToPrice < 200000)
+            if (FromPrice < 200000)
             {
                 m_listItems.Add(new ListItem(200000, "R200k"));
             }
-            if (ToPrice < 250000)
+            if (FromPrice < 250000)
             {
                 m_listItems.Add(new ListItem(250000, "R250k"));
             }
-            if (ToPrice < 300000)
+            if (FromPrice < 300000)
             {
                 m_listItems.Add(new ListItem(300000, "R300k"));
             }
-            if (ToPrice < 350000)
+            if (FromPrice < 350000)
             {
                 m_listItems.Add(new ListItem(350000, "R350k"));
             }
-            if (ToPrice < 400000)
+            if (FromPrice < 400000)
             {
                 m_listItems.Add(new ListItem(400000, "R400k"));
             }
-            if (ToPrice < 450000)
+            if (FromPrice < 450000)
             {
                 m_listItems.Add(new ListItem(450000, "R450k"));
             }
-            if (ToPrice < 500000)
+            if (FromPrice < 500000)
             {
                 m_listItems.Add(new ListItem(500000, "R500k"));
             }
-            if (ToPrice < 750000)
+            if (FromPrice < 750000)
             {
                 m_listItems.Add(new ListItem(750000, "R750k"));
             }
-            if (ToPrice < 1000000)
+            if (FromPrice < 1000000)
             {
                 m_listItems.Add(new ListItem(1000000, "R1m"));
             }
-            if (ToPrice < 1500000)
+            if (FromPrice < 1500000)
             {
                 m_listItems.Add(new ListItem(1500000, "R1.5m"));
             }
-            if (ToPrice < int.MaxValue)
+            if (FromPrice < int.MaxValue)
             {
                 m_listItems.Add(new ListItem(int.MaxValue, "R2m+"));
             }
