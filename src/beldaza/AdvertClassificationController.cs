@@ -37,9 +37,7 @@ namespace beldaza
 			}
 			// Blank or whitespace parts are dropped so no double spaces appear; an advert with
 			// every part empty yields an empty string.
-			var newClassificationString = String.Join(" ", parts.Where(tbl => !String.IsNullOrWhiteSpace(tbl)).ToArray());
-
-			return newClassificationString;
+			return String.Join(" ", parts.Where(tbl => !String.IsNullOrWhiteSpace(tbl)).ToArray());
 		}
 	}
 }

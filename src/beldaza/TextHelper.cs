@@ -110,8 +110,7 @@ namespace beldaza
                 }
             }
             //a regular expressiont to find multiple dashes and replace them with only one dash, trim and return the result in lower case
-            var res = Regex.Replace(b.ToString(), @"(-)\1+", "-").Trim('-').ToLower();
-            return res;
+            return Regex.Replace(b.ToString(), @"(-)\1+", "-").Trim('-').ToLower();
         }
     }
 

@@ -25,9 +25,7 @@ namespace beldaza.presenters
         /// </summary>
         public string GetMainThumbnailImage(AdvertResponse advert)
         {
-            string m_images;
-            m_images = UrlBuilder.GetThumbImageUrl(advert, advert.AdvertImageId);
-            return m_images;
+            return UrlBuilder.GetThumbImageUrl(advert, advert.AdvertImageId);
         }
 
         /// <summary>
@@ -143,8 +141,7 @@ namespace beldaza.presenters
             }
             else
             {
-                bool m_isCellNumber = CheckCellNumber(spare.Cell);
-                if (!m_isCellNumber)
+                if (!CheckCellNumber(spare.Cell))
                 {
                     m_advert.MessageFabVisible = false;
                 }
@@ -322,8 +319,7 @@ namespace beldaza.presenters
             }
             else
             {
-                bool m_isCellNumber = CheckCellNumber(advert.Cell);
-                if (!m_isCellNumber)
+                if (!CheckCellNumber(advert.Cell))
                 {
                     m_advert.MessageFabVisible = false;
                 }
@@ -384,8 +380,7 @@ namespace beldaza.presenters
             var request = new AdvertReportRequest();
             request.AdvertID = m_advert.AdvertId;
             request.Message = message;
-            bool didReport = advertController.ReportAdvert(request);
-            return didReport;
+            return advertController.ReportAdvert(request);
         }
     }
 }

@@ -82,8 +82,7 @@ namespace beldaza.presenters
 
         public bool UnsubscribeFromAlert(SubscriptionResponse selectedAlert)
         {
-            var unsubscribed = m_alertController.Unsubscribe(selectedAlert.Identifier);
-            return unsubscribed;
+            return m_alertController.Unsubscribe(selectedAlert.Identifier);
         }
     }
 }

@@ -222,8 +222,7 @@ namespace beldaza.Presenters
 
         public UserLeadDetail GetSelectedLead()
         {
-            UserLeadDetail foundLead = leadController.GetLead(userLeadDetailRequest);
-            return foundLead;
+            return leadController.GetLead(userLeadDetailRequest);
         }
     }
 }

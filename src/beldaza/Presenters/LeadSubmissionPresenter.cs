@@ -30,8 +30,7 @@ namespace beldaza.presenters
             // presenter.
             leadRequest.Allow = false;
             leadRequest.SourceID = 21;
-            var leadResult = leadController.SubmitLead(leadRequest);
-            return leadResult;
+            return leadController.SubmitLead(leadRequest);
         }
     }
 }

@@ -552,8 +552,7 @@ namespace beldaza.presenters
             spareFilterRequest.Component = componentName;
             spareFilterRequest.Size = 100;
 
-            SpareSearchResponse spareSearchResponse = m_spareController.Search(spareFilterRequest);
-            return spareSearchResponse;
+            return m_spareController.Search(spareFilterRequest);
         }
 
         #endregion
@@ -1360,8 +1359,7 @@ namespace beldaza.presenters
             AdvertController m_advertController = new AdvertController();
             m_searchFilterRequest.Size = NumberOfAlerts;
             m_searchFilterRequest.FriendlyCriteria = BuildFriendlyCriteria("");
-            AdvertSearchResponse advertSearchResponse = m_advertController.SearchAdverts(m_searchFilterRequest);
-            return advertSearchResponse;
+            return m_advertController.SearchAdverts(m_searchFilterRequest);
         }
 
         internal List<string> DetermineQuickNavValues()
@@ -1431,8 +1429,7 @@ namespace beldaza.presenters
             AutoCompleteController autoCompleteController = new AutoCompleteController();
             // Autocomplete runs against a new, empty filter, so it does not depend on the current
             // selection.
-            List<string> response = autoCompleteController.Autocomplete(term, (new SearchFilterRequest()), 0d);
-            return response;
+            return autoCompleteController.Autocomplete(term, (new SearchFilterRequest()), 0d);
         }
 
         /// <summary>
