@@ -496,43 +496,42 @@ namespace beldaza.presenters
             m_subscription.EmailRowVisible = false;
 
             m_subscription.EditAlert = true;
-            global::PelveRen.Api.Models.Response.SubscriptionResponse selectedItem = SelectedAlert;
 
 
-            int portal = selectedItem.PortalID;
-            string make = selectedItem.Make;
-            int? makeId = selectedItem.MakeID;
-            string model = selectedItem.Model;
-            int? modelId = selectedItem.ModelID;
-            string modelvariant = selectedItem.ModelVariantGroup;
-            int? modelvariantId = selectedItem.ModelVariantID;
-            string priceFrom = selectedItem.PriceFrom.ToString();
-            int priceFromInt = selectedItem.PriceFrom;
-            string priceTo = selectedItem.PriceTo.ToString();
-            int priceToInt = selectedItem.PriceTo;
-            string milageFrom = selectedItem.MinMileage.ToString();
-            int milageFromInt = selectedItem.MinMileage;
-            string milageTo = selectedItem.MaxMileage.ToString();
-            int milageToInt = selectedItem.MaxMileage;
-            string yearFrom = selectedItem.YearFrom.ToString();
-            int yearFromInt = selectedItem.YearFrom;
-            string yearTo = selectedItem.YearTo.ToString();
-            int yearToInt = selectedItem.YearTo;
-            string bodytype = selectedItem.BodyType;
-            int? bodytypeId = selectedItem.BodyTypeID;
-            string colour = selectedItem.Color;
-            int? colourId = selectedItem.ColorID;
-            string fuelType = selectedItem.FuelType;
-            int? fuelTypeId = selectedItem.FuelTypeID;
-            string transmission = selectedItem.Transmission;
-            int? transmissionId = selectedItem.TransmissionID;
-            string drivetrain = selectedItem.DriveTrain;
-            int? drivetrainId = selectedItem.DriveTrainID;
-            int frequencyId = selectedItem.FrequencyID;
-            string region = selectedItem.Region;
-            int? regionId = selectedItem.ProvinceID;
+            int portal = SelectedAlert.PortalID;
+            string make = SelectedAlert.Make;
+            int? makeId = SelectedAlert.MakeID;
+            string model = SelectedAlert.Model;
+            int? modelId = SelectedAlert.ModelID;
+            string modelvariant = SelectedAlert.ModelVariantGroup;
+            int? modelvariantId = SelectedAlert.ModelVariantID;
+            string priceFrom = SelectedAlert.PriceFrom.ToString();
+            int priceFromInt = SelectedAlert.PriceFrom;
+            string priceTo = SelectedAlert.PriceTo.ToString();
+            int priceToInt = SelectedAlert.PriceTo;
+            string milageFrom = SelectedAlert.MinMileage.ToString();
+            int milageFromInt = SelectedAlert.MinMileage;
+            string milageTo = SelectedAlert.MaxMileage.ToString();
+            int milageToInt = SelectedAlert.MaxMileage;
+            string yearFrom = SelectedAlert.YearFrom.ToString();
+            int yearFromInt = SelectedAlert.YearFrom;
+            string yearTo = SelectedAlert.YearTo.ToString();
+            int yearToInt = SelectedAlert.YearTo;
+            string bodytype = SelectedAlert.BodyType;
+            int? bodytypeId = SelectedAlert.BodyTypeID;
+            string colour = SelectedAlert.Color;
+            int? colourId = SelectedAlert.ColorID;
+            string fuelType = SelectedAlert.FuelType;
+            int? fuelTypeId = SelectedAlert.FuelTypeID;
+            string transmission = SelectedAlert.Transmission;
+            int? transmissionId = SelectedAlert.TransmissionID;
+            string drivetrain = SelectedAlert.DriveTrain;
+            int? drivetrainId = SelectedAlert.DriveTrainID;
+            int frequencyId = SelectedAlert.FrequencyID;
+            string region = SelectedAlert.Region;
+            int? regionId = SelectedAlert.ProvinceID;
 
-            m_alertSubscriptionRequest.Identifier = (selectedItem.Identifier);
+            m_alertSubscriptionRequest.Identifier = (SelectedAlert.Identifier);
 
 
 
