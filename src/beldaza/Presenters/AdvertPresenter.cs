@@ -34,14 +34,14 @@ namespace beldaza.presenters
         /// </summary>
         public List<string> GetImages(AdvertResponse advert)
         {
-            List<string> m_images = new List<string>();
+            List<string> images = new List<string>();
 
             foreach ( int id in advert.ImageIds)
             {
                 string imageUrl = UrlBuilder.GetMainImageUrl(advert, id);
-                m_images.Add(imageUrl);
+                images.Add(imageUrl);
             }
-            return m_images;
+            return images;
         }
 
         /// <summary>
@@ -50,14 +50,14 @@ namespace beldaza.presenters
         /// </summary>
         public List<string> GetImages(SpareResponse spare)
         {
-            List<string> m_images = new List<string>();
+            List<string> images = new List<string>();
 
             foreach (int id in spare.ImageIds)
             {
                 string imageUrl = UrlBuilder.GetSpareAdvertUrl(spare, id);
-                m_images.Add(imageUrl);
+                images.Add(imageUrl);
             }
-            return m_images;
+            return images;
         }
 
         public void populateAdvertScreen(SpareResponse spare)
@@ -371,14 +371,14 @@ namespace beldaza.presenters
         }
 
         /// <summary>
-        /// The parameter shadows the m_advert field; the id comes from the response, not the view.
+        /// The id comes from the response, not the view.
         /// Returns the controller's success flag.
         /// </summary>
-        public bool ReportScam(AdvertResponse m_advert, string message)
+        public bool ReportScam(AdvertResponse advert, string message)
         {
             AdvertController advertController = new global::PelveRen.Data.AdvertController();
             var request = new AdvertReportRequest();
-            request.AdvertID = m_advert.AdvertId;
+            request.AdvertID = advert.AdvertId;
             request.Message = message;
             return advertController.ReportAdvert(request);
         }

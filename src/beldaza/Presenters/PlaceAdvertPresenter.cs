@@ -55,25 +55,25 @@ namespace beldaza.presenters
             }
         }
 
-        public void PopulateFieldsWithPreviousInfo(DealerAdvert m_selectedAdvert)
+        public void PopulateFieldsWithPreviousInfo(DealerAdvert selectedAdvert)
         {
             m_placeAdvert.ContactInfoVisible = false;
 
             PlaceAdvertRequest previousRequest = new PlaceAdvertRequest();
-            previousRequest.PortalId = m_selectedAdvert.PortalID;
-            previousRequest.MakeID = m_selectedAdvert.MakeID;
-            previousRequest.ModelID = m_selectedAdvert.ModelID;
-            previousRequest.ModelDetails = m_selectedAdvert.ModelDetails;
-            previousRequest.VariantID = m_selectedAdvert.ModelVariantID;
+            previousRequest.PortalId = selectedAdvert.PortalID;
+            previousRequest.MakeID = selectedAdvert.MakeID;
+            previousRequest.ModelID = selectedAdvert.ModelID;
+            previousRequest.ModelDetails = selectedAdvert.ModelDetails;
+            previousRequest.VariantID = selectedAdvert.ModelVariantID;
 
-            previousRequest.Year = Convert.ToInt32(m_selectedAdvert.Year);
-            previousRequest.Color = m_selectedAdvert.Color;
-            previousRequest.ProvinceID = m_selectedAdvert.RegionID;
-            previousRequest.CityID =  m_selectedAdvert.CityID;
-            previousRequest.SuburbID = m_selectedAdvert.SuburbID;
-            previousRequest.Mileage = m_selectedAdvert.Mileage.ToString();
-            previousRequest.Price = Convert.ToInt32(m_selectedAdvert.Price).ToString();
-            previousRequest.AdvertText = m_selectedAdvert.OnlineDescription;
+            previousRequest.Year = Convert.ToInt32(selectedAdvert.Year);
+            previousRequest.Color = selectedAdvert.Color;
+            previousRequest.ProvinceID = selectedAdvert.RegionID;
+            previousRequest.CityID =  selectedAdvert.CityID;
+            previousRequest.SuburbID = selectedAdvert.SuburbID;
+            previousRequest.Mileage = selectedAdvert.Mileage.ToString();
+            previousRequest.Price = Convert.ToInt32(selectedAdvert.Price).ToString();
+            previousRequest.AdvertText = selectedAdvert.OnlineDescription;
 
             if (string.IsNullOrEmpty(previousRequest.Color))
             {
@@ -626,13 +626,13 @@ namespace beldaza.presenters
         }
 
 
-        public void ChangeAdvertStatus(DealerAdvert m_selectedAdvert, bool AdvertIsActive)
+        public void ChangeAdvertStatus(DealerAdvert selectedAdvert, bool AdvertIsActive)
         {
 
             var userController = new MembershipController();
             var dealerResponse = userController.GetUserID(m_currentUser.Email, 0);
             StockSaveRequest stockSaveRequest = new StockSaveRequest();
-            stockSaveRequest.AdvertID = m_selectedAdvert.AdvertID;
+            stockSaveRequest.AdvertID = selectedAdvert.AdvertID;
             stockSaveRequest.UserID = dealerResponse.UserID;
             stockSaveRequest.Fields = new Dictionary<string, string>();
             if (AdvertIsActive)
@@ -650,18 +650,18 @@ namespace beldaza.presenters
             var result = stockController.SaveAdverts(stockSaveRequests);
         }
 
-        internal void EditAdvert(DealerAdvert m_selectedAdvert)
+        internal void EditAdvert(DealerAdvert selectedAdvert)
         {
             var userController = new MembershipController();
             var dealerResponse = userController.GetUserID(m_currentUser.Email, 0);
             StockSaveRequest stockSaveRequest = new StockSaveRequest();
-            stockSaveRequest.AdvertID = m_selectedAdvert.AdvertID;
+            stockSaveRequest.AdvertID = selectedAdvert.AdvertID;
             stockSaveRequest.UserID = dealerResponse.UserID;
             stockSaveRequest.Fields = new Dictionary<string, string>();
             stockSaveRequest.Fields.Add("price", m_placeAdvert.Price);
             stockSaveRequest.Fields.Add("mileage", m_placeAdvert.Mileage);
             stockSaveRequest.Fields.Add("text", m_placeAdvert.Description);
-            stockSaveRequest.Fields.Add("advertimageid", m_selectedAdvert.AdvertImageID.ToString());
+            stockSaveRequest.Fields.Add("advertimageid", selectedAdvert.AdvertImageID.ToString());
 
             StockController stockController = new StockController();
             List<StockSaveRequest> stockSaveRequests = new List<StockSaveRequest>();

@@ -521,38 +521,38 @@ namespace beldaza.presenters
 
         internal List<ListItem> GetSparesAggregate()
         {
-            SpareController m_spareController = new SpareController();
-            SpareAggregationRequest m_sparesAggreationRequest = new SpareAggregationRequest();
-            List<AggregationsRequest> m_aggregationsRequests = new List<AggregationsRequest>();
-            m_aggregationsRequests.Add(new AggregationsRequest { Name = "Component", Field = "Component.raw", Direction = "descending", SortOnValue = true });
+            SpareController spareController = new SpareController();
+            SpareAggregationRequest sparesAggreationRequest = new SpareAggregationRequest();
+            List<AggregationsRequest> aggregationsRequests = new List<AggregationsRequest>();
+            aggregationsRequests.Add(new AggregationsRequest { Name = "Component", Field = "Component.raw", Direction = "descending", SortOnValue = true });
             SpareFilterRequest spareFilterRequest = new SpareFilterRequest();
             spareFilterRequest.PortalIDs = new System.Collections.Generic.List<int> { 0,1,2 };
-            m_sparesAggreationRequest.AggreationsRequired = m_aggregationsRequests;
-            m_sparesAggreationRequest.Request = spareFilterRequest;
-            AdvertAggregationResponse spareAggregationResponse = m_spareController.GetAggregations(m_sparesAggreationRequest);
+            sparesAggreationRequest.AggreationsRequired = aggregationsRequests;
+            sparesAggreationRequest.Request = spareFilterRequest;
+            AdvertAggregationResponse spareAggregationResponse = spareController.GetAggregations(sparesAggreationRequest);
 
             List<AggregationResponse> spareAggregations = spareAggregationResponse.Aggregations;
             List<AggregateItemResponse> sparesAggregates = spareAggregations[0].Aggregates;
 
-            List<ListItem> m_listOfSpareComponents = new List<ListItem>();
+            List<ListItem> listOfSpareComponents = new List<ListItem>();
 
             foreach (AggregateItemResponse component in sparesAggregates)
             {
-                m_listOfSpareComponents.Add(new ListItem(component.Key, Convert.ToInt32(component.Count)));
+                listOfSpareComponents.Add(new ListItem(component.Key, Convert.ToInt32(component.Count)));
             }
 
-            return m_listOfSpareComponents;
+            return listOfSpareComponents;
         }
 
         internal SpareSearchResponse SearchSpares(string componentName)
         {
-            SpareController m_spareController = new SpareController();
+            SpareController spareController = new SpareController();
             SpareFilterRequest spareFilterRequest = new SpareFilterRequest();
             spareFilterRequest.PortalIDs = new System.Collections.Generic.List<int> { 0, 1, 2 };
             spareFilterRequest.Component = componentName;
             spareFilterRequest.Size = 100;
 
-            return m_spareController.Search(spareFilterRequest);
+            return spareController.Search(spareFilterRequest);
         }
 
         #endregion
@@ -874,7 +874,7 @@ namespace beldaza.presenters
 
             // Only the first aggregation is read, because GetAllAggregations always asks for
             // exactly one.
-            AggregationResponse am_aggregates = advertAggregationResponse.Aggregations[0];
+            AggregationResponse aggregation = advertAggregationResponse.Aggregations[0];
 
             // The year-from counts come back newest first, so each running total is the number of
             // adverts from that year onward. For example, counts 5, 3, 2 for 2020, 2019 and 2018
@@ -882,7 +882,7 @@ namespace beldaza.presenters
             if (NameOfAggregate.Equals("year from", StringComparison.OrdinalIgnoreCase))
             {
                 int totalTemp = 0;
-                foreach (AggregateItemResponse aggregate in am_aggregates.Aggregates)
+                foreach (AggregateItemResponse aggregate in aggregation.Aggregates)
                 {
                     totalTemp += Convert.ToInt32(aggregate.Count);
                     listOfAggregates.Add(new ListItem(aggregate.Key, totalTemp));
@@ -891,7 +891,7 @@ namespace beldaza.presenters
             else if (NameOfAggregate.Equals("year to", StringComparison.OrdinalIgnoreCase))
             {
                 int totalTemp = 0;
-                foreach (AggregateItemResponse aggregate in am_aggregates.Aggregates)
+                foreach (AggregateItemResponse aggregate in aggregation.Aggregates)
                 {
                     totalTemp += Convert.ToInt32(aggregate.Count);
                     listOfAggregates.Add(new ListItem(aggregate.Key, totalTemp));
@@ -900,7 +900,7 @@ namespace beldaza.presenters
             }
             else
             {
-                foreach (AggregateItemResponse aggregate in am_aggregates.Aggregates)
+                foreach (AggregateItemResponse aggregate in aggregation.Aggregates)
                 {
                     listOfAggregates.Add(new ListItem(aggregate.Key, Convert.ToInt32(aggregate.Count)));
                 }
@@ -916,40 +916,40 @@ namespace beldaza.presenters
 
         private AdvertAggregationResponse GetAllAggregations(string SearchCategory)
         {
-            AdvertController m_advertController = new AdvertController();
-            AdvertAggregationRequest am_aggregationRequest = new AdvertAggregationRequest();
-            List<AggregationsRequest> am_aggregationsRequests = new List<AggregationsRequest>();
-            am_aggregationRequest.Take = 1000;
-            AdvertAggregationResponse am_aggregationResponse = null;
+            AdvertController advertController = new AdvertController();
+            AdvertAggregationRequest aggregationRequest = new AdvertAggregationRequest();
+            List<AggregationsRequest> aggregationsRequests = new List<AggregationsRequest>();
+            aggregationRequest.Take = 1000;
+            AdvertAggregationResponse aggregationResponse = null;
             switch (SearchCategory.ToLower())
             {
                 case "make":
-                    am_aggregationsRequests.Add(new AggregationsRequest { Name = "Make", Field = "Make.raw", Direction = "ascending", SortOnValue = false });
+                    aggregationsRequests.Add(new AggregationsRequest { Name = "Make", Field = "Make.raw", Direction = "ascending", SortOnValue = false });
                     // FriendlyCriteria on the shared request is overwritten on every aggregation
                     // call. Each one leaves out its own field so the list shows the options still
                     // open for that field. For example, "Model" drops the model and model group
                     // but keeps the make.
                     m_searchFilterRequest.FriendlyCriteria = BuildFriendlyCriteria("Make");
-                    am_aggregationRequest.AggreationsRequired = am_aggregationsRequests;
-                    am_aggregationRequest.Request = m_searchFilterRequest;
-                    am_aggregationResponse = m_advertController.GetAggregations(am_aggregationRequest);
+                    aggregationRequest.AggreationsRequired = aggregationsRequests;
+                    aggregationRequest.Request = m_searchFilterRequest;
+                    aggregationResponse = advertController.GetAggregations(aggregationRequest);
                     break;
                 case "model":
-                    am_aggregationsRequests.Add(new AggregationsRequest() { Name = "Model", Field = "Model.raw", Direction = "ascending", SortOnValue = false });
+                    aggregationsRequests.Add(new AggregationsRequest() { Name = "Model", Field = "Model.raw", Direction = "ascending", SortOnValue = false });
                     m_searchFilterRequest.FriendlyCriteria = BuildFriendlyCriteria("Model");
-                    am_aggregationRequest.AggreationsRequired = am_aggregationsRequests;
-                    am_aggregationRequest.Request = m_searchFilterRequest;
-                    am_aggregationResponse = m_advertController.GetAggregations(am_aggregationRequest);
+                    aggregationRequest.AggreationsRequired = aggregationsRequests;
+                    aggregationRequest.Request = m_searchFilterRequest;
+                    aggregationResponse = advertController.GetAggregations(aggregationRequest);
                     break;
                 case "model group":
-                    am_aggregationsRequests.Add(new AggregationsRequest() { Name = "ModelVariantGroup", Field = "ModelVariantGroup.raw", Direction = "descending", SortOnValue = false });
+                    aggregationsRequests.Add(new AggregationsRequest() { Name = "ModelVariantGroup", Field = "ModelVariantGroup.raw", Direction = "descending", SortOnValue = false });
                     m_searchFilterRequest.FriendlyCriteria = BuildFriendlyCriteria("Model group");
-                    am_aggregationRequest.AggreationsRequired = am_aggregationsRequests;
-                    am_aggregationRequest.Request = m_searchFilterRequest;
-                    am_aggregationResponse = m_advertController.GetAggregations(am_aggregationRequest);
+                    aggregationRequest.AggreationsRequired = aggregationsRequests;
+                    aggregationRequest.Request = m_searchFilterRequest;
+                    aggregationResponse = advertController.GetAggregations(aggregationRequest);
                     break;
                 case "price":
-                    am_aggregationsRequests.Add(new AggregationsRequest() { Name = "PriceRange", Field = "PriceRange", Direction = "descending", SortOnValue = true });
+                    aggregationsRequests.Add(new AggregationsRequest() { Name = "PriceRange", Field = "PriceRange", Direction = "descending", SortOnValue = true });
                     // The price aggregation is asked for with the price range widened to
                     // 0..int.MaxValue so the user sees counts for every band, not only the one
                     // already chosen. The chosen range is saved first and put back after the call;
@@ -961,27 +961,27 @@ namespace beldaza.presenters
                     // An empty ignore name keeps every friendly value. Price, year and mileage are
                     // numeric filters and are not part of the friendly list.
                     m_searchFilterRequest.FriendlyCriteria = BuildFriendlyCriteria("");
-                    am_aggregationRequest.AggreationsRequired = am_aggregationsRequests;
-                    am_aggregationRequest.Request = m_searchFilterRequest;
-                    am_aggregationResponse = m_advertController.GetAggregations(am_aggregationRequest);
+                    aggregationRequest.AggreationsRequired = aggregationsRequests;
+                    aggregationRequest.Request = m_searchFilterRequest;
+                    aggregationResponse = advertController.GetAggregations(aggregationRequest);
                     m_searchFilterRequest.FromPrice = fromP;
                     m_searchFilterRequest.ToPrice = toP;
                     break;
                 case "year from":
-                    am_aggregationsRequests.Add(new AggregationsRequest() { Name = "Year", Field = "Year", Direction = "descending", SortOnValue = false });
+                    aggregationsRequests.Add(new AggregationsRequest() { Name = "Year", Field = "Year", Direction = "descending", SortOnValue = false });
                     // The year-from counts are taken with FromDate at -1 so every year is counted,
                     // not only years after the current lower bound. The saved value is put back
                     // after the call.
                     int fromTime = m_searchFilterRequest.FromDate;
                     m_searchFilterRequest.FromDate = -1;
                     m_searchFilterRequest.FriendlyCriteria = BuildFriendlyCriteria("");
-                    am_aggregationRequest.AggreationsRequired = am_aggregationsRequests;
-                    am_aggregationRequest.Request = m_searchFilterRequest;
-                    am_aggregationResponse = m_advertController.GetAggregations(am_aggregationRequest);
+                    aggregationRequest.AggreationsRequired = aggregationsRequests;
+                    aggregationRequest.Request = m_searchFilterRequest;
+                    aggregationResponse = advertController.GetAggregations(aggregationRequest);
                     m_searchFilterRequest.FromDate = fromTime;
                     break;
                 case "year to":
-                    am_aggregationsRequests.Add(new AggregationsRequest() { Name = "Year", Field = "Year", Direction = "ascending", SortOnValue = false });
+                    aggregationsRequests.Add(new AggregationsRequest() { Name = "Year", Field = "Year", Direction = "ascending", SortOnValue = false });
                     // The year-to counts are taken with ToDate set to the current year so later
                     // years are not cut off by an upper bound already chosen. The saved value is
                     // put back after the call.
@@ -989,13 +989,13 @@ namespace beldaza.presenters
                     int year = DateTime.Now.Year;
                     m_searchFilterRequest.ToDate = year;
                     m_searchFilterRequest.FriendlyCriteria = BuildFriendlyCriteria("");
-                    am_aggregationRequest.AggreationsRequired = am_aggregationsRequests;
-                    am_aggregationRequest.Request = m_searchFilterRequest;
-                    am_aggregationResponse = m_advertController.GetAggregations(am_aggregationRequest);
+                    aggregationRequest.AggreationsRequired = aggregationsRequests;
+                    aggregationRequest.Request = m_searchFilterRequest;
+                    aggregationResponse = advertController.GetAggregations(aggregationRequest);
                     m_searchFilterRequest.ToDate = toTime;
                     break;
                 case "max mileage":
-                    am_aggregationsRequests.Add(new AggregationsRequest() { Name = "MileageRange", Field = "MileageRange", Direction = "descending", SortOnValue = true });
+                    aggregationsRequests.Add(new AggregationsRequest() { Name = "MileageRange", Field = "MileageRange", Direction = "descending", SortOnValue = true });
                     // The mileage counts are taken over the full 0..Int32.MaxValue range so every
                     // mileage band keeps its count. The saved bounds are put back after the call.
                     int fromM = m_searchFilterRequest.FromMilage;
@@ -1003,63 +1003,63 @@ namespace beldaza.presenters
                     m_searchFilterRequest.FromMilage = 0;
                     m_searchFilterRequest.ToMilage = Int32.MaxValue;
                     m_searchFilterRequest.FriendlyCriteria = BuildFriendlyCriteria("");
-                    am_aggregationRequest.AggreationsRequired = am_aggregationsRequests;
-                    am_aggregationRequest.Request = m_searchFilterRequest;
-                    am_aggregationResponse = m_advertController.GetAggregations(am_aggregationRequest);
+                    aggregationRequest.AggreationsRequired = aggregationsRequests;
+                    aggregationRequest.Request = m_searchFilterRequest;
+                    aggregationResponse = advertController.GetAggregations(aggregationRequest);
                     m_searchFilterRequest.FromMilage = fromM;
                     m_searchFilterRequest.ToMilage = toM;
                     break;
                 case "body type":
-                    am_aggregationsRequests.Add(new AggregationsRequest() { Name = "MvShape", Field = "MvShape.raw", Direction = "ascending", SortOnValue = true });
+                    aggregationsRequests.Add(new AggregationsRequest() { Name = "MvShape", Field = "MvShape.raw", Direction = "ascending", SortOnValue = true });
                     m_searchFilterRequest.FriendlyCriteria = BuildFriendlyCriteria("Body Type");
-                    am_aggregationRequest.AggreationsRequired = am_aggregationsRequests;
-                    am_aggregationRequest.Request = m_searchFilterRequest;
-                    am_aggregationResponse = m_advertController.GetAggregations(am_aggregationRequest);
+                    aggregationRequest.AggreationsRequired = aggregationsRequests;
+                    aggregationRequest.Request = m_searchFilterRequest;
+                    aggregationResponse = advertController.GetAggregations(aggregationRequest);
                     break;
                 case "colour":
-                    am_aggregationsRequests.Add(new AggregationsRequest() { Name = "Color", Field = "Color.raw", Direction = "ascending", SortOnValue = false });
+                    aggregationsRequests.Add(new AggregationsRequest() { Name = "Color", Field = "Color.raw", Direction = "ascending", SortOnValue = false });
                     m_searchFilterRequest.FriendlyCriteria = BuildFriendlyCriteria("Colour");
-                    am_aggregationRequest.AggreationsRequired = am_aggregationsRequests;
-                    am_aggregationRequest.Request = m_searchFilterRequest;
-                    am_aggregationResponse = m_advertController.GetAggregations(am_aggregationRequest);
+                    aggregationRequest.AggreationsRequired = aggregationsRequests;
+                    aggregationRequest.Request = m_searchFilterRequest;
+                    aggregationResponse = advertController.GetAggregations(aggregationRequest);
                     break;
                 case "fuel type":
-                    am_aggregationsRequests.Add(new AggregationsRequest() { Name = "MvFuel", Field = "MvFuel.raw", Direction = "ascending", SortOnValue = false });
+                    aggregationsRequests.Add(new AggregationsRequest() { Name = "MvFuel", Field = "MvFuel.raw", Direction = "ascending", SortOnValue = false });
                     m_searchFilterRequest.FriendlyCriteria = BuildFriendlyCriteria("Fuel Type");
-                    am_aggregationRequest.AggreationsRequired = am_aggregationsRequests;
-                    am_aggregationRequest.Request = m_searchFilterRequest;
-                    am_aggregationResponse = m_advertController.GetAggregations(am_aggregationRequest);
+                    aggregationRequest.AggreationsRequired = aggregationsRequests;
+                    aggregationRequest.Request = m_searchFilterRequest;
+                    aggregationResponse = advertController.GetAggregations(aggregationRequest);
                     break;
                 case "transmission":
-                    am_aggregationsRequests.Add(new AggregationsRequest() { Name = "MvGearshift", Field = "MvGearshift.raw", Direction = "ascending", SortOnValue = false });
+                    aggregationsRequests.Add(new AggregationsRequest() { Name = "MvGearshift", Field = "MvGearshift.raw", Direction = "ascending", SortOnValue = false });
                     m_searchFilterRequest.FriendlyCriteria = BuildFriendlyCriteria("Transmission");
-                    am_aggregationRequest.AggreationsRequired = am_aggregationsRequests;
-                    am_aggregationRequest.Request = m_searchFilterRequest;
-                    am_aggregationResponse = m_advertController.GetAggregations(am_aggregationRequest);
+                    aggregationRequest.AggreationsRequired = aggregationsRequests;
+                    aggregationRequest.Request = m_searchFilterRequest;
+                    aggregationResponse = advertController.GetAggregations(aggregationRequest);
                     break;
                 case "drivetrain":
-                    am_aggregationsRequests.Add(new AggregationsRequest() { Name = "MvDrivetrain", Field = "MvDrivetrain.raw", Direction = "ascending", SortOnValue = false });
+                    aggregationsRequests.Add(new AggregationsRequest() { Name = "MvDrivetrain", Field = "MvDrivetrain.raw", Direction = "ascending", SortOnValue = false });
                     m_searchFilterRequest.FriendlyCriteria = BuildFriendlyCriteria("Drivetrain");
-                    am_aggregationRequest.AggreationsRequired = am_aggregationsRequests;
-                    am_aggregationRequest.Request = m_searchFilterRequest;
-                    am_aggregationResponse = m_advertController.GetAggregations(am_aggregationRequest);
+                    aggregationRequest.AggreationsRequired = aggregationsRequests;
+                    aggregationRequest.Request = m_searchFilterRequest;
+                    aggregationResponse = advertController.GetAggregations(aggregationRequest);
                     break;
                 case "region":
-                    am_aggregationsRequests.Add(new AggregationsRequest() { Name = "Region", Field = "Region.raw", Direction = "ascending", SortOnValue = false });
+                    aggregationsRequests.Add(new AggregationsRequest() { Name = "Region", Field = "Region.raw", Direction = "ascending", SortOnValue = false });
                     m_searchFilterRequest.FriendlyCriteria = BuildFriendlyCriteria("Region");
-                    am_aggregationRequest.AggreationsRequired = am_aggregationsRequests;
-                    am_aggregationRequest.Request = m_searchFilterRequest;
-                    am_aggregationResponse = m_advertController.GetAggregations(am_aggregationRequest);
+                    aggregationRequest.AggreationsRequired = aggregationsRequests;
+                    aggregationRequest.Request = m_searchFilterRequest;
+                    aggregationResponse = advertController.GetAggregations(aggregationRequest);
                     break;
                 case "city":
-                    am_aggregationsRequests.Add(new AggregationsRequest() { Name = "City", Field = "City.raw", Direction = "ascending", SortOnValue = false });
+                    aggregationsRequests.Add(new AggregationsRequest() { Name = "City", Field = "City.raw", Direction = "ascending", SortOnValue = false });
                     m_searchFilterRequest.FriendlyCriteria = BuildFriendlyCriteria("City");
-                    am_aggregationRequest.AggreationsRequired = am_aggregationsRequests;
-                    am_aggregationRequest.Request = m_searchFilterRequest;
-                    am_aggregationResponse = m_advertController.GetAggregations(am_aggregationRequest);
+                    aggregationRequest.AggreationsRequired = aggregationsRequests;
+                    aggregationRequest.Request = m_searchFilterRequest;
+                    aggregationResponse = advertController.GetAggregations(aggregationRequest);
                     break;
             }
-            return am_aggregationResponse;
+            return aggregationResponse;
         }
 
 
@@ -1101,28 +1101,28 @@ namespace beldaza.presenters
         /// </summary>
         public AdvertAggregationResponse AreThereAggregates()
         {
-            AdvertController m_advertController = new AdvertController();
-            AdvertAggregationRequest am_aggregationRequest = new AdvertAggregationRequest();
-            List<AggregationsRequest> am_aggregationsRequests = new List<AggregationsRequest>();
-            am_aggregationRequest.Take = 1000;
-            AdvertAggregationResponse am_aggregationResponse = null;
+            AdvertController advertController = new AdvertController();
+            AdvertAggregationRequest aggregationRequest = new AdvertAggregationRequest();
+            List<AggregationsRequest> aggregationsRequests = new List<AggregationsRequest>();
+            aggregationRequest.Take = 1000;
+            AdvertAggregationResponse aggregationResponse = null;
 
-            am_aggregationsRequests.Add(new AggregationsRequest() { Name = "PriceRange", Field = "PriceRange", Direction = "descending", SortOnValue = true });
-            am_aggregationsRequests.Add(new AggregationsRequest() { Name = "Year", Field = "Year", Direction = "descending", SortOnValue = false });
-            am_aggregationsRequests.Add(new AggregationsRequest() { Name = "MileageRange", Field = "MileageRange", Direction = "descending", SortOnValue = true });
-            am_aggregationsRequests.Add(new AggregationsRequest() { Name = "MvShape", Field = "MvShape.raw", Direction = "ascending", SortOnValue = true });
-            am_aggregationsRequests.Add(new AggregationsRequest() { Name = "Color", Field = "Color.raw", Direction = "ascending", SortOnValue = false });
-            am_aggregationsRequests.Add(new AggregationsRequest() { Name = "MvFuel", Field = "MvFuel.raw", Direction = "ascending", SortOnValue = false });
-            am_aggregationsRequests.Add(new AggregationsRequest() { Name = "MvGearshift", Field = "MvGearshift.raw", Direction = "ascending", SortOnValue = false });
-            am_aggregationsRequests.Add(new AggregationsRequest() { Name = "MvDrivetrain", Field = "MvDrivetrain.raw", Direction = "ascending", SortOnValue = false });
-            am_aggregationsRequests.Add(new AggregationsRequest() { Name = "Region", Field = "Region.raw", Direction = "ascending", SortOnValue = false });
-            am_aggregationsRequests.Add(new AggregationsRequest() { Name = "City", Field = "City.raw", Direction = "ascending", SortOnValue = false });
+            aggregationsRequests.Add(new AggregationsRequest() { Name = "PriceRange", Field = "PriceRange", Direction = "descending", SortOnValue = true });
+            aggregationsRequests.Add(new AggregationsRequest() { Name = "Year", Field = "Year", Direction = "descending", SortOnValue = false });
+            aggregationsRequests.Add(new AggregationsRequest() { Name = "MileageRange", Field = "MileageRange", Direction = "descending", SortOnValue = true });
+            aggregationsRequests.Add(new AggregationsRequest() { Name = "MvShape", Field = "MvShape.raw", Direction = "ascending", SortOnValue = true });
+            aggregationsRequests.Add(new AggregationsRequest() { Name = "Color", Field = "Color.raw", Direction = "ascending", SortOnValue = false });
+            aggregationsRequests.Add(new AggregationsRequest() { Name = "MvFuel", Field = "MvFuel.raw", Direction = "ascending", SortOnValue = false });
+            aggregationsRequests.Add(new AggregationsRequest() { Name = "MvGearshift", Field = "MvGearshift.raw", Direction = "ascending", SortOnValue = false });
+            aggregationsRequests.Add(new AggregationsRequest() { Name = "MvDrivetrain", Field = "MvDrivetrain.raw", Direction = "ascending", SortOnValue = false });
+            aggregationsRequests.Add(new AggregationsRequest() { Name = "Region", Field = "Region.raw", Direction = "ascending", SortOnValue = false });
+            aggregationsRequests.Add(new AggregationsRequest() { Name = "City", Field = "City.raw", Direction = "ascending", SortOnValue = false });
             m_searchFilterRequest.FriendlyCriteria = BuildFriendlyCriteria("");
-            am_aggregationRequest.AggreationsRequired = am_aggregationsRequests;
-            am_aggregationRequest.Request = m_searchFilterRequest;
-            am_aggregationResponse = m_advertController.GetAggregations(am_aggregationRequest);
+            aggregationRequest.AggreationsRequired = aggregationsRequests;
+            aggregationRequest.Request = m_searchFilterRequest;
+            aggregationResponse = advertController.GetAggregations(aggregationRequest);
 
-            return am_aggregationResponse;
+            return aggregationResponse;
         }
 
         public List<string> CreateFrequencyList()
@@ -1356,10 +1356,10 @@ namespace beldaza.presenters
         /// </summary>
         public AdvertSearchResponse SearchForAdverts(int NumberOfAlerts)
         {
-            AdvertController m_advertController = new AdvertController();
+            AdvertController advertController = new AdvertController();
             m_searchFilterRequest.Size = NumberOfAlerts;
             m_searchFilterRequest.FriendlyCriteria = BuildFriendlyCriteria("");
-            return m_advertController.SearchAdverts(m_searchFilterRequest);
+            return advertController.SearchAdverts(m_searchFilterRequest);
         }
 
         internal List<string> DetermineQuickNavValues()
