@@ -37,7 +37,7 @@ namespace beldaza
 			}
 			// Blank or whitespace parts are dropped so no double spaces appear; an advert with
 			// every part empty yields an empty string.
-			return String.Join(" ", parts.Where(tbl => !String.IsNullOrWhiteSpace(tbl)).ToArray());
+			return String.Join(" ", parts.Where(part => !String.IsNullOrWhiteSpace(part)).ToArray());
 		}
 	}
 }

@@ -94,23 +94,23 @@ namespace beldaza
             //remove spaces from start or end
             str = str.Trim();
             //build a new string
-            StringBuilder b = new StringBuilder();
+            StringBuilder builder = new StringBuilder();
 
             for (int i = 0; i < str.Length; i++)
             {
                 //if the char is not alphanumeric, replace it with a dash (-)
                 if (!Char.IsLetterOrDigit(str[i]))
                 {
-                    b.Append("-");
+                    builder.Append("-");
                 }
                 else
                 {
                     //just append the current char
-                    b.Append(str[i]);
+                    builder.Append(str[i]);
                 }
             }
             //a regular expressiont to find multiple dashes and replace them with only one dash, trim and return the result in lower case
-            return Regex.Replace(b.ToString(), @"(-)\1+", "-").Trim('-').ToLower();
+            return Regex.Replace(builder.ToString(), @"(-)\1+", "-").Trim('-').ToLower();
         }
     }
 

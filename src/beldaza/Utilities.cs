@@ -26,19 +26,19 @@ namespace beldaza
         /// </summary>
         public static String formatQuantity(string data)
         {
-            string[] arr = Regex.Split(data, string.Empty);
+            string[] characters = Regex.Split(data, string.Empty);
             string values = "";
             int counter = 0;
 
-            for(int i = arr.Length - 1; i >= 0; i--)
+            for(int i = characters.Length - 1; i >= 0; i--)
             {
                 if(counter != 0 && counter % 3 == 0)
                 {
-                    values = " " + arr[i] + values;
+                    values = " " + characters[i] + values;
                 }
                 else
                 {
-                    values = arr[i] + values;
+                    values = characters[i] + values;
                 }
                 counter++;
             }

@@ -575,10 +575,10 @@ namespace beldaza.presenters
                 var dealerResponse = userController.GetUserID(m_placeAdvertRequest.Email, 0);
                 if (dealerResponse == null)
                 {
-                    User testUser = new User();
-                    testUser.Email = m_placeAdvertRequest.Email;
-                    testUser.IsLoggedIn = true;
-                    m_userController.UpdateUserTable(testUser);
+                    User newUser = new User();
+                    newUser.Email = m_placeAdvertRequest.Email;
+                    newUser.IsLoggedIn = true;
+                    m_userController.UpdateUserTable(newUser);
                     accountCreated = true;
                     //This is the first time this user has come to us, so we need to send their password and tell them the account was created
                 }
@@ -596,9 +596,9 @@ namespace beldaza.presenters
                 if (response.Success && accountCreated)
                 {
                     var passController = new Pelveren.Data.PasswordController();
-                    var testResponse = new PelveRen.Api.Models.Request.PasswordResetResponse();
-                    testResponse.Email = m_placeAdvertRequest.Email;
-                    var testResult = passController.SendNewUserMail(testResponse);
+                    var mailRequest = new PelveRen.Api.Models.Request.PasswordResetResponse();
+                    mailRequest.Email = m_placeAdvertRequest.Email;
+                    var mailSent = passController.SendNewUserMail(mailRequest);
                 }
                 return response.Success;
             }
@@ -747,10 +747,10 @@ namespace beldaza.presenters
             List<ListItem> listItems = new List<ListItem>(); ;
             foreach (CityResponse city in allCitiesList)
             {
-                ListItem temp = new ListItem();
-                temp.i = city.CityID;
-                temp.n = city.Name;
-                listItems.Add(temp);
+                ListItem item = new ListItem();
+                item.i = city.CityID;
+                item.n = city.Name;
+                listItems.Add(item);
             }
             listItems.Sort(delegate (ListItem x, ListItem y)
             {
@@ -768,10 +768,10 @@ namespace beldaza.presenters
             List<ListItem> listItems = new List<ListItem>();
             foreach (SuburbResponse suburb in allSuburbsList)
             {
-                ListItem temp = new ListItem();
-                temp.i = suburb.SuburbID;
-                temp.n = suburb.Name;
-                listItems.Add(temp);
+                ListItem item = new ListItem();
+                item.i = suburb.SuburbID;
+                item.n = suburb.Name;
+                listItems.Add(item);
             }
             return listItems;
         }
