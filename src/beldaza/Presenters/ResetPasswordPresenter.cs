@@ -64,13 +64,13 @@ namespace beldaza.presenters
 
                 PasswordController passwordController = new PasswordController();
 
-                var response = new PasswordResetResponse
+                var resetRequest = new PasswordResetResponse
                 {
                     Email = emailFromForgotPasswordScreen
                 };
                 // The reset request runs off the UI thread; a failed or refused request is
                 // reported as a dropped connection.
-                Task.Factory.StartNew(() => passwordController.ResetPassword(response)).ContinueWith(reset =>
+                Task.Factory.StartNew(() => passwordController.ResetPassword(resetRequest)).ContinueWith(reset =>
                 {
                     if (reset.IsFaulted || !reset.Result)
                     {

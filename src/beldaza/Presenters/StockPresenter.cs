@@ -108,8 +108,8 @@ namespace beldaza.Presenters
 
             // SaveAdverts is called even when every selected advert was local, which sends an
             // empty list.
-            SaveStockResponse deletedAdvert = stockController.SaveAdverts(listOfAdvert);
-            return (deletedAdvert.Deletes.Count + LocalDeletedAdverts);
+            SaveStockResponse deleteResponse = stockController.SaveAdverts(listOfAdvert);
+            return (deleteResponse.Deletes.Count + LocalDeletedAdverts);
         }
 
         /// <summary>
