@@ -25,9 +25,7 @@ namespace beldaza.presenters
         /// </summary>
         public string GetMainThumbnailImage(AdvertResponse advert)
         {
-            string m_images;
-            m_images = UrlBuilder.GetThumbImageUrl(advert, advert.AdvertImageId);
-            return m_images;
+            return UrlBuilder.GetThumbImageUrl(advert, advert.AdvertImageId);
         }
 
         /// <summary>
@@ -36,14 +34,14 @@ namespace beldaza.presenters
         /// </summary>
         public List<string> GetImages(AdvertResponse advert)
         {
-            List<string> m_images = new List<string>();
+            List<string> images = new List<string>();
 
             foreach ( int id in advert.ImageIds)
             {
                 string imageUrl = UrlBuilder.GetMainImageUrl(advert, id);
-                m_images.Add(imageUrl);
+                images.Add(imageUrl);
             }
-            return m_images;
+            return images;
         }
 
         /// <summary>
@@ -52,14 +50,14 @@ namespace beldaza.presenters
         /// </summary>
         public List<string> GetImages(SpareResponse spare)
         {
-            List<string> m_images = new List<string>();
+            List<string> images = new List<string>();
 
             foreach (int id in spare.ImageIds)
             {
                 string imageUrl = UrlBuilder.GetSpareAdvertUrl(spare, id);
-                m_images.Add(imageUrl);
+                images.Add(imageUrl);
             }
-            return m_images;
+            return images;
         }
 
         public void populateAdvertScreen(SpareResponse spare)
@@ -143,8 +141,7 @@ namespace beldaza.presenters
             }
             else
             {
-                bool m_isCellNumber = CheckCellNumber(spare.Cell);
-                if (!m_isCellNumber)
+                if (!CheckCellNumber(spare.Cell))
                 {
                     m_advert.MessageFabVisible = false;
                 }
@@ -322,8 +319,7 @@ namespace beldaza.presenters
             }
             else
             {
-                bool m_isCellNumber = CheckCellNumber(advert.Cell);
-                if (!m_isCellNumber)
+                if (!CheckCellNumber(advert.Cell))
                 {
                     m_advert.MessageFabVisible = false;
                 }
@@ -375,17 +371,16 @@ namespace beldaza.presenters
         }
 
         /// <summary>
-        /// The parameter shadows the m_advert field; the id comes from the response, not the view.
+        /// The id comes from the response, not the view.
         /// Returns the controller's success flag.
         /// </summary>
-        public bool ReportScam(AdvertResponse m_advert, string message)
+        public bool ReportScam(AdvertResponse advert, string message)
         {
             AdvertController advertController = new global::PelveRen.Data.AdvertController();
             var request = new AdvertReportRequest();
-            request.AdvertID = m_advert.AdvertId;
+            request.AdvertID = advert.AdvertId;
             request.Message = message;
-            bool didReport = advertController.ReportAdvert(request);
-            return didReport;
+            return advertController.ReportAdvert(request);
         }
     }
 }

@@ -55,25 +55,25 @@ namespace beldaza.presenters
             }
         }
 
-        public void PopulateFieldsWithPreviousInfo(DealerAdvert m_selectedAdvert)
+        public void PopulateFieldsWithPreviousInfo(DealerAdvert selectedAdvert)
         {
             m_placeAdvert.ContactInfoVisible = false;
 
             PlaceAdvertRequest previousRequest = new PlaceAdvertRequest();
-            previousRequest.PortalId = m_selectedAdvert.PortalID;
-            previousRequest.MakeID = m_selectedAdvert.MakeID;
-            previousRequest.ModelID = m_selectedAdvert.ModelID;
-            previousRequest.ModelDetails = m_selectedAdvert.ModelDetails;
-            previousRequest.VariantID = m_selectedAdvert.ModelVariantID;
+            previousRequest.PortalId = selectedAdvert.PortalID;
+            previousRequest.MakeID = selectedAdvert.MakeID;
+            previousRequest.ModelID = selectedAdvert.ModelID;
+            previousRequest.ModelDetails = selectedAdvert.ModelDetails;
+            previousRequest.VariantID = selectedAdvert.ModelVariantID;
 
-            previousRequest.Year = Convert.ToInt32(m_selectedAdvert.Year);
-            previousRequest.Color = m_selectedAdvert.Color;
-            previousRequest.ProvinceID = m_selectedAdvert.RegionID;
-            previousRequest.CityID =  m_selectedAdvert.CityID;
-            previousRequest.SuburbID = m_selectedAdvert.SuburbID;
-            previousRequest.Mileage = m_selectedAdvert.Mileage.ToString();
-            previousRequest.Price = Convert.ToInt32(m_selectedAdvert.Price).ToString();
-            previousRequest.AdvertText = m_selectedAdvert.OnlineDescription;
+            previousRequest.Year = Convert.ToInt32(selectedAdvert.Year);
+            previousRequest.Color = selectedAdvert.Color;
+            previousRequest.ProvinceID = selectedAdvert.RegionID;
+            previousRequest.CityID =  selectedAdvert.CityID;
+            previousRequest.SuburbID = selectedAdvert.SuburbID;
+            previousRequest.Mileage = selectedAdvert.Mileage.ToString();
+            previousRequest.Price = Convert.ToInt32(selectedAdvert.Price).ToString();
+            previousRequest.AdvertText = selectedAdvert.OnlineDescription;
 
             if (string.IsNullOrEmpty(previousRequest.Color))
             {
@@ -575,10 +575,10 @@ namespace beldaza.presenters
                 var dealerResponse = userController.GetUserID(m_placeAdvertRequest.Email, 0);
                 if (dealerResponse == null)
                 {
-                    User testUser = new User();
-                    testUser.Email = m_placeAdvertRequest.Email;
-                    testUser.IsLoggedIn = true;
-                    m_userController.UpdateUserTable(testUser);
+                    User newUser = new User();
+                    newUser.Email = m_placeAdvertRequest.Email;
+                    newUser.IsLoggedIn = true;
+                    m_userController.UpdateUserTable(newUser);
                     accountCreated = true;
                     //This is the first time this user has come to us, so we need to send their password and tell them the account was created
                 }
@@ -596,9 +596,9 @@ namespace beldaza.presenters
                 if (response.Success && accountCreated)
                 {
                     var passController = new Pelveren.Data.PasswordController();
-                    var testResponse = new PelveRen.Api.Models.Request.PasswordResetResponse();
-                    testResponse.Email = m_placeAdvertRequest.Email;
-                    var testResult = passController.SendNewUserMail(testResponse);
+                    var mailRequest = new PelveRen.Api.Models.Request.PasswordResetResponse();
+                    mailRequest.Email = m_placeAdvertRequest.Email;
+                    var mailSent = passController.SendNewUserMail(mailRequest);
                 }
                 return response.Success;
             }
@@ -626,13 +626,13 @@ namespace beldaza.presenters
         }
 
 
-        public void ChangeAdvertStatus(DealerAdvert m_selectedAdvert, bool AdvertIsActive)
+        public void ChangeAdvertStatus(DealerAdvert selectedAdvert, bool AdvertIsActive)
         {
 
             var userController = new MembershipController();
             var dealerResponse = userController.GetUserID(m_currentUser.Email, 0);
             StockSaveRequest stockSaveRequest = new StockSaveRequest();
-            stockSaveRequest.AdvertID = m_selectedAdvert.AdvertID;
+            stockSaveRequest.AdvertID = selectedAdvert.AdvertID;
             stockSaveRequest.UserID = dealerResponse.UserID;
             stockSaveRequest.Fields = new Dictionary<string, string>();
             if (AdvertIsActive)
@@ -650,18 +650,18 @@ namespace beldaza.presenters
             var result = stockController.SaveAdverts(stockSaveRequests);
         }
 
-        internal void EditAdvert(DealerAdvert m_selectedAdvert)
+        internal void EditAdvert(DealerAdvert selectedAdvert)
         {
             var userController = new MembershipController();
             var dealerResponse = userController.GetUserID(m_currentUser.Email, 0);
             StockSaveRequest stockSaveRequest = new StockSaveRequest();
-            stockSaveRequest.AdvertID = m_selectedAdvert.AdvertID;
+            stockSaveRequest.AdvertID = selectedAdvert.AdvertID;
             stockSaveRequest.UserID = dealerResponse.UserID;
             stockSaveRequest.Fields = new Dictionary<string, string>();
             stockSaveRequest.Fields.Add("price", m_placeAdvert.Price);
             stockSaveRequest.Fields.Add("mileage", m_placeAdvert.Mileage);
             stockSaveRequest.Fields.Add("text", m_placeAdvert.Description);
-            stockSaveRequest.Fields.Add("advertimageid", m_selectedAdvert.AdvertImageID.ToString());
+            stockSaveRequest.Fields.Add("advertimageid", selectedAdvert.AdvertImageID.ToString());
 
             StockController stockController = new StockController();
             List<StockSaveRequest> stockSaveRequests = new List<StockSaveRequest>();
@@ -747,10 +747,10 @@ namespace beldaza.presenters
             List<ListItem> listItems = new List<ListItem>(); ;
             foreach (CityResponse city in allCitiesList)
             {
-                ListItem temp = new ListItem();
-                temp.i = city.CityID;
-                temp.n = city.Name;
-                listItems.Add(temp);
+                ListItem item = new ListItem();
+                item.i = city.CityID;
+                item.n = city.Name;
+                listItems.Add(item);
             }
             listItems.Sort(delegate (ListItem x, ListItem y)
             {
@@ -768,10 +768,10 @@ namespace beldaza.presenters
             List<ListItem> listItems = new List<ListItem>();
             foreach (SuburbResponse suburb in allSuburbsList)
             {
-                ListItem temp = new ListItem();
-                temp.i = suburb.SuburbID;
-                temp.n = suburb.Name;
-                listItems.Add(temp);
+                ListItem item = new ListItem();
+                item.i = suburb.SuburbID;
+                item.n = suburb.Name;
+                listItems.Add(item);
             }
             return listItems;
         }
