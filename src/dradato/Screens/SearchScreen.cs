@@ -209,8 +209,8 @@ namespace dradato.Screens
             base.OnCreate(savedInstanceState, Resource.Layout.screen_search);
 
             m_navigationView = FindViewById<NavigationView>(Resource.Id.navView);
-            int i = FindHiglightedMenuItem("Search");
-            m_navigationView.Menu.GetItem(i).SetChecked(true);
+            int highlightedItemIndex = FindHiglightedMenuItem("Search");
+            m_navigationView.Menu.GetItem(highlightedItemIndex).SetChecked(true);
             m_mainLayout = FindViewById<LinearLayout>(Resource.Id.searchScreen_base_layout);
 
             m_searchResultListView = FindViewById<ListView>(Resource.Id.searchScreenListView);
@@ -502,14 +502,14 @@ namespace dradato.Screens
             m_builder = new AlertDialog.Builder(this, Resource.Style.DialogTheme);
             m_builder.SetCancelable(true);
 
-            View d = LayoutInflater.From(this).Inflate(Resource.Layout.contextual_alert_dialog, null);
-            m_builder.SetView(d);
+            View dialogView = LayoutInflater.From(this).Inflate(Resource.Layout.contextual_alert_dialog, null);
+            m_builder.SetView(dialogView);
 
-            m_contextualAlertDialogHeadingView = d.FindViewById<TextView>(Resource.Id.contextDialogHeadingView);
+            m_contextualAlertDialogHeadingView = dialogView.FindViewById<TextView>(Resource.Id.contextDialogHeadingView);
             // Cancel only hides the shared progress dialog. Handler cleanup happens in
             // DismissEvent.
             m_builder.SetNegativeButton("cancel", delegate { m_mainProgressDialog.Hide(); });
-            m_selectionDialogListView = d.FindViewById<ListView>(Resource.Id.contextDialogListView);
+            m_selectionDialogListView = dialogView.FindViewById<ListView>(Resource.Id.contextDialogListView);
 
             List<ListItem> emptyList = new List<ListItem>();
             // The adapter starts empty and is refilled via UpdateList in CreateAlertScreen and
@@ -1123,9 +1123,9 @@ namespace dradato.Screens
         private void SelectCategory(object sender, AdapterView.ItemClickEventArgs e)
         {
             ListItem item = m_refineList[e.Position];
-            string i = item.n;
+            string categoryName = item.n;
             // This runs on the UI thread, unlike other aggregate fetches.
-            m_selectionDialogList = m_refineSearchPresenter.GetAggregateList(i);
+            m_selectionDialogList = m_refineSearchPresenter.GetAggregateList(categoryName);
 
             if (m_selectionDialogList == null)
             {
@@ -1133,7 +1133,7 @@ namespace dradato.Screens
                 return;
             }
 
-            m_contextualAlertDialogHeadingView.Text = i;
+            m_contextualAlertDialogHeadingView.Text = categoryName;
             m_listAdapter.UpdateList(m_selectionDialogList);
 
             m_selectionDialogListView.ItemClick -= SelectCategory;
@@ -1306,9 +1306,9 @@ namespace dradato.Screens
                     m_contextualAlertDialog.SetContentView(Resource.Layout.contextual_alert_dialog_success);
                     ImageView searchScreenImage = m_contextualAlertDialog.FindViewById<ImageView>(Resource.Id.alertSendSuccess_searchScreenShow);
                     searchScreenImage.SetColorFilter(AndroidUtilities.GetColor(this, Resource.Color.background_transparancy_85), PorterDuff.Mode.SrcIn);
-                    Button backset = m_contextualAlertDialog.FindViewById<Button>(Resource.Id.alertSendSuccess_viewMyAlerts);
+                    Button viewMyAlertsButton = m_contextualAlertDialog.FindViewById<Button>(Resource.Id.alertSendSuccess_viewMyAlerts);
 
-                    backset.Click += delegate
+                    viewMyAlertsButton.Click += delegate
                     {
                         m_contextualAlertDialog.Dismiss();
                         CreateFeedBackPopup();
@@ -1427,9 +1427,9 @@ namespace dradato.Screens
             int totalHeight = 0;
             //note "Count" is the number of "TOTAL" rows for example, if it was 11 rows and a 3 column grid,
             //count would be 11
-            double d1 = Convert.ToDouble((gridView.Adapter).Count);
+            double itemCount = Convert.ToDouble((gridView.Adapter).Count);
             //number of rows, rounded up so a partly filled last row is counted
-            int numberOfRows = Convert.ToInt32(Math.Ceiling(d1 / numberOfColumns));
+            int numberOfRows = Convert.ToInt32(Math.Ceiling(itemCount / numberOfColumns));
             //use the first item in the view to determine the height of all items
             //NOTE, this won't work if the items height is decided dynamically
             View listItem = gridView.Adapter.GetView(0, null, gridView);
@@ -1611,7 +1611,7 @@ namespace dradato.Screens
             }, TaskScheduler.FromCurrentSynchronizationContext());
         }
 
-        void SnackbarClicked(View obj)
+        void SnackbarClicked(View view)
         {
             AlertFabClicked(null, null);
         }
