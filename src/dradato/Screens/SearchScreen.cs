@@ -1790,7 +1790,7 @@ namespace dradato.Screens
             // Make, Model, ModelGroup and City are not re-applied here. Only the setters listed
             // here resync their dividers.
             PriceRowVisible = priceRowVisible;
-            YearFromRowVisible = yearRowVisible;
+            YearFromRowVisible = yearFromRowVisible;
             YearToRowVisible = yearToRowVisible;
             MileageRowVisible = mileageRowVisible;
             RegionRowVisible = regionRowVisible;
@@ -2073,7 +2073,7 @@ namespace dradato.Screens
         private bool priceRowVisible = false;
         private bool regionRowVisible = false;
         private bool cityRowVisible = false;
-        private bool yearRowVisible = false;
+        private bool yearFromRowVisible = false;
         private bool yearToRowVisible = false;
         private bool mileageRowVisible = false;
         private bool bodyTypeRowVisible = false;
@@ -2230,13 +2230,13 @@ namespace dradato.Screens
         {
             get
             {
-                return yearRowVisible;
+                return yearFromRowVisible;
             }
             set
             {
-                yearRowVisible = value;
+                yearFromRowVisible = value;
 
-                if (yearRowVisible)
+                if (yearFromRowVisible)
                 {
                     m_yearFromRow.Visibility = ViewStates.Visible;
                     m_yearFromDivider.Visibility = ViewStates.Visible;
