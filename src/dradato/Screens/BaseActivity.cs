@@ -50,7 +50,7 @@ namespace dradato.Screens
         private AlertDialog.Builder m_builder;
         private ListView m_alertDialogListView;
         public BottomBar m_bottomBar;
-        private int bottomBarInt;
+        private int m_tabSelectionCount;
         private bool doubleBackToExitPressedOnce;
         public ProgressDialog m_mainProgressDialog { get; set; }
         private AlertDialog.Builder m_adConfirmationDialog;
@@ -78,7 +78,7 @@ namespace dradato.Screens
             m_mainProgressDialog.SetMessage("Please wait...");
             m_mainProgressDialog.SetCancelable(false);
 
-            bottomBarInt = 0;
+            m_tabSelectionCount = 0;
             m_drawerLayout = FindViewById<DrawerLayout>(Resource.Id.root);
             m_navigationView = FindViewById<NavigationView>(Resource.Id.sidebar);
             m_menuItemLogin = m_navigationView.Menu.FindItem(Resource.Id.navigationitem_login);
@@ -647,9 +647,9 @@ namespace dradato.Screens
         /// </summary>
         public void OnMenuTabSelected(int menuItemId)
         {
-            if (bottomBarInt == 0)
+            if (m_tabSelectionCount == 0)
             {
-                bottomBarInt = bottomBarInt + 1;
+                m_tabSelectionCount = m_tabSelectionCount + 1;
                 return;
             }
 
@@ -773,7 +773,7 @@ namespace dradato.Screens
         {
             // Reset so the selection event raised by SetDefaultTabPosition is ignored, then bumped
             // at the end so the next real tap is handled.
-            bottomBarInt = 0;
+            m_tabSelectionCount = 0;
             switch (activityName)
             {
                 case "Search":
@@ -819,7 +819,7 @@ namespace dradato.Screens
                     }
                     break;
             }
-            bottomBarInt = bottomBarInt + 1;
+            m_tabSelectionCount = m_tabSelectionCount + 1;
         }
 
         /// <summary>
