@@ -207,10 +207,10 @@ namespace dradato.Screens
             UserLead clickedLead = leadAdapter[e.Position];
             // The lead is passed to the detail screen as a JSON string extra, together with the
             // user id.
-            string objectString = JsonConvert.SerializeObject(clickedLead);
+            string leadJson = JsonConvert.SerializeObject(clickedLead);
 
             Intent leadDetailIntent = new Intent(this, typeof(LeadDetailScreen));
-            leadDetailIntent.PutExtra("selectedLead", objectString);
+            leadDetailIntent.PutExtra("selectedLead", leadJson);
             leadDetailIntent.PutExtra("userId", m_leadPresenter.m_userId);
             StartActivityForResult(leadDetailIntent, fromLeadDetailScreen);
 
@@ -321,9 +321,8 @@ namespace dradato.Screens
             progress.Show();
 
             View tabTapped = (View)sender;
-            // Despite its name, this holds the darker green used to mark the selected tab's text
-            // and indicator.
-            Color whiteColor = AndroidUtilities.GetColor(this, Resource.Color.PelveRen_DarkerGreen);
+            // The darker green used to mark the selected tab's text and indicator.
+            Color selectedColor = AndroidUtilities.GetColor(this, Resource.Color.PelveRen_DarkerGreen);
             Color transparentColor = Android.Graphics.Color.Transparent;
             Color greyColor = AndroidUtilities.GetColor(this, Resource.Color.PelveRen_GreyishGreen);
 
@@ -349,32 +348,32 @@ namespace dradato.Screens
             {
                 case Resource.Id.allLeads:
                     {
-                        m_allLeadsTab.SetTextColor(whiteColor);
-                        m_allLeadsTabIndicator.SetBackgroundColor(whiteColor);
+                        m_allLeadsTab.SetTextColor(selectedColor);
+                        m_allLeadsTabIndicator.SetBackgroundColor(selectedColor);
 
                         m_leadPresenter.AllLeadsSelected();
                         break;
                     }
                 case Resource.Id.showroomLeads:
                     {
-                        m_showroomLeadsTab.SetTextColor(whiteColor);
-                        m_showroomLeadsTabIndicator.SetBackgroundColor(whiteColor);
+                        m_showroomLeadsTab.SetTextColor(selectedColor);
+                        m_showroomLeadsTabIndicator.SetBackgroundColor(selectedColor);
 
                         m_leadPresenter.ShowroomLeadsSelected();
                         break;
                     }
                 case Resource.Id.showroomMatchedLeads:
                     {
-                        m_showroomMatchedLeadsTab.SetTextColor(whiteColor);
-                        m_showroomMatchedLeadsTabIndicator.SetBackgroundColor(whiteColor);
+                        m_showroomMatchedLeadsTab.SetTextColor(selectedColor);
+                        m_showroomMatchedLeadsTabIndicator.SetBackgroundColor(selectedColor);
 
                         m_leadPresenter.ShowroomMatchedLeadsSelected();
                         break;
                     }
                 case Resource.Id.wildcardLeads:
                     {
-                        m_wildcardLeadsTab.SetTextColor(whiteColor);
-                        m_wildcardLeadsTabIndicator.SetBackgroundColor(whiteColor);
+                        m_wildcardLeadsTab.SetTextColor(selectedColor);
+                        m_wildcardLeadsTabIndicator.SetBackgroundColor(selectedColor);
 
                         m_leadPresenter.WildcardLeadsSelected();
                         break;
