@@ -464,10 +464,10 @@ namespace dradato.Screens
             }
         }
 
-        public void testmethod()
+        public void StartGoogleSignIn()
         {
-            var response = Auth.GoogleSignInApi.GetSignInIntent(m_googleApiClient);
-            this.StartActivityForResult(response, RC_SIGN_IN);
+            var signInIntent = Auth.GoogleSignInApi.GetSignInIntent(m_googleApiClient);
+            this.StartActivityForResult(signInIntent, RC_SIGN_IN);
         }
         #endregion
     }
