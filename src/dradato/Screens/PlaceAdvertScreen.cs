@@ -47,13 +47,13 @@ namespace dradato.Screens
         private bool m_posted;
 
         public string MakeDetails { get { return GetText(Resource.Id.postDetailMake_detail); } set { SetText(Resource.Id.postDetailMake_detail, value); } }
-        public bool MakeDetailsEditable { get { return V(Resource.Id.postDetailMakeRow).Enabled; } set { V(Resource.Id.postDetailMakeRow).Enabled = value; } }
+        public bool MakeDetailsEditable { get { return FindAnyView(Resource.Id.postDetailMakeRow).Enabled; } set { FindAnyView(Resource.Id.postDetailMakeRow).Enabled = value; } }
         public string ModelDetails { get { return GetText(Resource.Id.postDetailModel_detail); } set { SetText(Resource.Id.postDetailModel_detail, value); } }
         public bool ModelRowVisible { get { return IsVisible(Resource.Id.postDetailModelRow); } set { SetVisible(Resource.Id.postDetailModelRow, value); } }
-        public bool ModelDetailsEditable { get { return V(Resource.Id.postDetailModelRow).Enabled; } set { V(Resource.Id.postDetailModelRow).Enabled = value; } }
+        public bool ModelDetailsEditable { get { return FindAnyView(Resource.Id.postDetailModelRow).Enabled; } set { FindAnyView(Resource.Id.postDetailModelRow).Enabled = value; } }
         public string ModelVariantDetails { get { return GetText(Resource.Id.postDetailVariant_detail); } set { SetText(Resource.Id.postDetailVariant_detail, value); } }
         public bool ModelVariantRowVisible { get { return IsVisible(Resource.Id.postDetailVariantRow); } set { SetVisible(Resource.Id.postDetailVariantRow, value); } }
-        public bool ModelVariantDetailsEditable { get { return V(Resource.Id.postDetailVariantRow).Enabled; } set { V(Resource.Id.postDetailVariantRow).Enabled = value; } }
+        public bool ModelVariantDetailsEditable { get { return FindAnyView(Resource.Id.postDetailVariantRow).Enabled; } set { FindAnyView(Resource.Id.postDetailVariantRow).Enabled = value; } }
         public string ModelGroupDetails { get { return GetText(Resource.Id.postDetailVariantSelection_detail); } set { SetText(Resource.Id.postDetailVariantSelection_detail, value); } }
         public bool ModelGroupRowVisible { get { return IsVisible(Resource.Id.postDetailVariantSelectionRow); } set { SetVisible(Resource.Id.postDetailVariantSelectionRow, value); } }
         public string ColourDetails { get { return GetText(Resource.Id.postDetailColour_detail); } set { SetText(Resource.Id.postDetailColour_detail, value); } }
@@ -67,7 +67,7 @@ namespace dradato.Screens
         public string Description { get { return GetText(Resource.Id.postDetailDescription); } set { SetText(Resource.Id.postDetailDescription, value); } }
         public string SellerName { get { return GetText(Resource.Id.postDetailName); } set { SetText(Resource.Id.postDetailName, value); } }
         public string Email { get { return GetText(Resource.Id.postDetailEmail); } set { SetText(Resource.Id.postDetailEmail, value); } }
-        public bool EmailEditable { get { return V(Resource.Id.postDetailEmail).Enabled; } set { V(Resource.Id.postDetailEmail).Enabled = value; } }
+        public bool EmailEditable { get { return FindAnyView(Resource.Id.postDetailEmail).Enabled; } set { FindAnyView(Resource.Id.postDetailEmail).Enabled = value; } }
         public string Phone { get { return GetText(Resource.Id.postDetailPhone); } set { SetText(Resource.Id.postDetailPhone, value); } }
         public string RegionDetails { get { return GetText(Resource.Id.postDetailRegion_detail); } set { SetText(Resource.Id.postDetailRegion_detail, value); } }
         public bool RegionRowVisible { get { return IsVisible(Resource.Id.postDetailRegionRow); } set { SetVisible(Resource.Id.postDetailRegionRow, value); } }
@@ -104,7 +104,7 @@ namespace dradato.Screens
             m_variantDialog = new AlertDialog.Builder(this).SetView(m_variantView).SetNegativeButton("Cancel", delegate { }).Create();
             foreach (int id in new[] { Resource.Id.modelVariantManualButton, Resource.Id.modelVariantAutomaticButton, Resource.Id.modelVariantPetrolButton, Resource.Id.modelVariantDieselButton, Resource.Id.modelVariantBodyTypeButton1, Resource.Id.modelVariantBodyTypeButton2, Resource.Id.modelVariantBodyTypeButton3 })
             {
-                V(id).Click += VariantFilterClicked;
+                FindAnyView(id).Click += VariantFilterClicked;
             }
 
             m_photoAdapter = new ListAdapter(this, new List<ListItem>());
@@ -442,29 +442,29 @@ namespace dradato.Screens
             }
         }
 
-        private View V(int id)
+        private View FindAnyView(int id)
         {
             return FindViewById(id) ?? m_variantView.FindViewById(id);
         }
 
         private string GetText(int id)
         {
-            return ((TextView)V(id)).Text;
+            return ((TextView)FindAnyView(id)).Text;
         }
 
         private void SetText(int id, string text)
         {
-            ((TextView)V(id)).Text = text;
+            ((TextView)FindAnyView(id)).Text = text;
         }
 
         private bool IsVisible(int id)
         {
-            return V(id).Visibility == ViewStates.Visible;
+            return FindAnyView(id).Visibility == ViewStates.Visible;
         }
 
         private void SetVisible(int id, bool visible)
         {
-            V(id).Visibility = visible ? ViewStates.Visible : ViewStates.Gone;
+            FindAnyView(id).Visibility = visible ? ViewStates.Visible : ViewStates.Gone;
         }
     }
 }
