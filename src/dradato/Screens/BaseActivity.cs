@@ -838,8 +838,7 @@ namespace dradato.Screens
             {
                 return 0;
             }
-            int userId = dmr.UserID;
-            return userId;
+            return dmr.UserID;
         }
 
         /// <summary>

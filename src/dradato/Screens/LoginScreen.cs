@@ -665,7 +665,7 @@ namespace dradato.Screens
 
                     // The field is static, so the object argument to GetInt is ignored; the value
                     // read is the platform's numeric code for the post-notification operation.
-                    int value = (int)opPostNotificationValue.GetInt(Java.Lang.Integer.Type);
+                    int value = opPostNotificationValue.GetInt(Java.Lang.Integer.Type);
                     int checkOpResult = (int)checkOpNoThrowMethod.Invoke(mAppOps, value, uid, pkg);
 
                     // AppOpsManager.checkOpNoThrow returns 0 for an allowed operation, so any
