@@ -426,7 +426,7 @@ namespace dradato.Screens
                 m_selectedLead = new UserLead();
                 m_selectedLead.AdvertId = Intent.GetIntExtra("advertId", 0);
                 m_selectedLead.LeadID = Intent.GetIntExtra("leadId", 0);
-                m_selectedLead.LeadType = 1; // adverts always go to showroom leads
+                m_selectedLead.LeadType = (int)PelveRen.Api.Models.Response.LeadType.SHOWROOMLEAD; // adverts always go to showroom leads
             }
             else
             {
