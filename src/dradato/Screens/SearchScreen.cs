@@ -217,7 +217,7 @@ namespace dradato.Screens
             m_resultsListHeading = LayoutInflater.Inflate(Resource.Layout.adResultsListHeader, null);
             m_resultsListFooter = LayoutInflater.Inflate(Resource.Layout.adResultsListFooter, null);
 
-            // Header and footer must be added before the adapter is set at 410. Because of the
+            // Header and footer must be added before the adapter is set below. Because of the
             // header, result positions are shifted by one in SearchResultClicked.
             m_searchResultListView.AddHeaderView(m_resultsListHeading);
             m_searchResultListView.AddFooterView(m_resultsListFooter);
