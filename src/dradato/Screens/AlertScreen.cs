@@ -239,8 +239,8 @@ namespace dradato.Screens
             Intent intent = new Intent(this, typeof(SearchScreen));
             // The alert travels as JSON under "selectedAlert". The flag below lets SearchScreen
             // tell this entry point apart.
-            string s_selectedAlert = JsonConvert.SerializeObject(m_selectedAlert);
-            intent.PutExtra("selectedAlert", s_selectedAlert);
+            string selectedAlertJson = JsonConvert.SerializeObject(m_selectedAlert);
+            intent.PutExtra("selectedAlert", selectedAlertJson);
             intent.PutExtra("fromAlertScreen", true);
             this.StartActivity(intent);
 
