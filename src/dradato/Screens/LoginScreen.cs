@@ -464,10 +464,10 @@ namespace dradato.Screens
             }
         }
 
-        public void testmethod()
+        public void StartGoogleSignIn()
         {
-            var response = Auth.GoogleSignInApi.GetSignInIntent(m_googleApiClient);
-            this.StartActivityForResult(response, RC_SIGN_IN);
+            var signInIntent = Auth.GoogleSignInApi.GetSignInIntent(m_googleApiClient);
+            this.StartActivityForResult(signInIntent, RC_SIGN_IN);
         }
         #endregion
     }
@@ -665,7 +665,7 @@ namespace dradato.Screens
 
                     // The field is static, so the object argument to GetInt is ignored; the value
                     // read is the platform's numeric code for the post-notification operation.
-                    int value = (int)opPostNotificationValue.GetInt(Java.Lang.Integer.Type);
+                    int value = opPostNotificationValue.GetInt(Java.Lang.Integer.Type);
                     int checkOpResult = (int)checkOpNoThrowMethod.Invoke(mAppOps, value, uid, pkg);
 
                     // AppOpsManager.checkOpNoThrow returns 0 for an allowed operation, so any
