@@ -74,6 +74,20 @@ namespace dradato.Tests
         }
 
         [Fact]
+        public void TheQuickNavigationBarShowsOnlyOnceTheCriteriaCardHasScrolledOff()
+        {
+            using (AppSession app = Open())
+            {
+                Refine("Year From", "2008");
+                Device.Scroll("searchScreenListView", 15);
+                Assert.True(Device.RunOnUi(() => Device.Find("searchScreenQuickNavigationView").IsShown));
+                Assert.Equal("2008", app.Text("searchScreenQuickNavigationFirstValue"));
+                Device.Scroll("searchScreenListView", 0);
+                Assert.False(Device.RunOnUi(() => Device.Find("searchScreenQuickNavigationView").IsShown));
+            }
+        }
+
+        [Fact]
         public void RefineOffersWhatHasAdvertsAndRowsReopenCloseAndClearAll()
         {
             using (AppSession app = Open())

@@ -178,6 +178,7 @@ namespace StandIn
         public static void Scroll(View listView, int firstVisibleItem)
         {
             AbsListView list = (AbsListView)listView;
+            list.FirstVisiblePosition = firstVisibleItem;
             int total = list.TotalCount;
             AbsListView.IOnScrollListener listener = list.ScrollListener;
             listener?.OnScrollStateChanged(list, ScrollState.TouchScroll);

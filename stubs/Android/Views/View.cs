@@ -151,8 +151,18 @@ namespace Android.Views
         {
         }
 
+        /// <summary>
+        /// False for a view in a list header that the last scroll has moved above the top, IsShown otherwise.
+        /// </summary>
         public bool GetLocalVisibleRect(Rect r)
         {
+            for (View v = this; v.Parent != null; v = v.Parent)
+            {
+                if (v.Parent is Android.Widget.ListView list && list.Headers.Contains(v) && list.Headers.IndexOf(v) < list.FirstVisiblePosition)
+                {
+                    return false;
+                }
+            }
             return IsShown;
         }
 

@@ -175,6 +175,9 @@ namespace Android.Widget
 
         internal IOnScrollListener ScrollListener { get; private set; }
 
+        /// <summary>The first visible position of the last scroll.</summary>
+        internal int FirstVisiblePosition { get; set; }
+
         public virtual IListAdapter Adapter
         {
             get { return (IListAdapter)RawAdapter; }
